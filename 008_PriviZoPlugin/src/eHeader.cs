@@ -1,0 +1,119 @@
+using System;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using System.Windows.Forms;
+
+namespace PriviZo.Plugin
+{
+    /// <summary>
+    /// Header strip of the event month view, with month and year navigation buttons.
+    /// </summary>
+    public class eHeader : IDisposable
+    {
+        #region Fields
+
+        private ndMonthEvent m_calendar;
+        private Color m_backColor = SystemColors.ActiveCaption;
+        private Color m_foreColor = SystemColors.ActiveCaptionText;
+        private Font m_font = new Font("Arial", 18f, FontStyle.Bold);
+        private ContentAlignment m_textAlign = ContentAlignment.MiddleCenter;
+        private bool m_yearSelector = true;
+        private bool m_monthSelector = true;
+        private string m_text;
+        private string m_dateString;
+        /// <summary>
+        /// Never assigned in this class, so IsVisible and Dispose throw until a layout step sets
+        /// it.
+        /// </summary>
+        private Region m_region;
+        private Rectangle m_prevYearBtnRect = new Rectangle();
+        private Rectangle m_nextYearBtnRect = new Rectangle();
+        /// <summary>
+        /// ButtonState values for each navigation button let it be drawn raised, pushed or flat as
+        /// the mouse moves.
+        /// </summary>
+        private ButtonState m_prevYearBtnState = ButtonState.Flat;
+        private ButtonState m_nextYearBtnState = ButtonState.Flat;
+        private Rectangle m_prevBtnRect = new Rectangle();
+        private Rectangle m_nextBtnRect = new Rectangle();
+        private ButtonState m_prevBtnState = ButtonState.Flat;
+        private ButtonState m_nextBtnState = ButtonState.Flat;
+        private Rectangle m_textRect = new Rectangle();
+        private Rectangle m_rect = new Rectangle();
+        private bool isMouseDown = false;
+
+        #endregion
+
+        #region Constructors
+
+        public eHeader(ndMonthEvent calendar)
+        {
+            m_calendar = calendar;
+            // These replace the system caption colours set in the field initializers.
+            m_backColor = Color.FromArgb(0, 84, 227);
+            m_foreColor = Color.White;
+            // Only the family is taken from the calendar's font; the size is fixed at 8.25 points.
+            m_font = new Font(m_calendar.Font.FontFamily.Name, 8.25f, FontStyle.Bold);
+        }
+        #endregion
+
+        #region Properties
+
+        internal Color BackColor
+        {
+            get { return m_backColor; }
+        }
+        internal Color ForeColor
+        {
+            get { return m_foreColor; }
+        }
+        internal Font Font
+        {
+            get { return m_font; }
+        }
+        internal string Text
+        {
+            get { return m_text; }
+        }
+        internal string DateString
+        {
+            get { return m_dateString; }
+        }
+        internal ContentAlignment TextAlign
+        {
+            get { return m_textAlign; }
+        }
+        internal bool YearSelector
+        {
+            get { return m_yearSelector; }
+        }
+        internal bool MonthSelector
+        {
+            get { return m_monthSelector; }
+        }
+
+
+        #endregion
+
+        #region Methods
+
+        /// <summary>
+        /// Tests the clip against the header region so painting can skip a header the clip does not
+        /// touch.
+        /// </summary>
+        internal bool IsVisible(Rectangle clip)
+        {
+            return m_region.IsVisible(clip);
+        }
+        #endregion
+
+        #region IDisposable Members
+
+        public void Dispose()
+        {
+            this.m_region.Dispose();
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,7 @@
+namespace MobileSyncGuide
+{
+    /// <summary>
+    /// Handler signature for download progress reports that carry DownloadEventArgs.
+    /// </summary>
+    public delegate void DownloadProgressHandler(object sender, DownloadEventArgs e);
+}
