@@ -1,8 +1,5 @@
 using System.Windows.Forms;
 
-using ndUtility;
-using AndroidInterface;
-using ndDataUtility;
 
 
 

@@ -1,4 +1,3 @@
-using AndroidInterface;
 using PriviZo.Plugin;
 
 using System.Windows.Forms;

@@ -52,17 +52,17 @@ namespace valtaTia
 
         public string DownLoadFile(string URL, bool ShowMessage, bool AppTappInstaller)
         {
-            return this.DownLoadFile(URL, "", ShowMessage, false, null);
+            return this.DownLoadFile(URL, "", ShowMessage, AppTappInstaller, null);
         }
 
         public string DownLoadFile(string URL, bool ShowMessage, bool AppTappInstaller, object tallaRel)
         {
-            return this.DownLoadFile(URL, "", ShowMessage, false, tallaRel);
+            return this.DownLoadFile(URL, "", ShowMessage, AppTappInstaller, tallaRel);
         }
 
         public string DownLoadFile(string URL, string file, bool ShowMessage, bool AppTappInstaller)
         {
-            return this.DownLoadFile(URL, file, ShowMessage, false, null);
+            return this.DownLoadFile(URL, file, ShowMessage, AppTappInstaller, null);
         }
 
         /// <summary>

@@ -1,6 +1,5 @@
 using System;
 using System.Reflection;
-using PriviZo.Utility;
 namespace PriviZo.Service.BroadCastService
 {
     internal partial class BroadCastHandler : IDisposable

@@ -15,25 +15,28 @@ namespace PriviZo.Service.ConfigService
         [ConfigurationProperty("For")]
         public string For
         {
+            get { return (string)this["For"]; }
             set { this["For"] = value; }
         }
 
         [ConfigurationProperty("Skin")]
         public Skin Skin
         {
+            get { return (Skin)this["Skin"]; }
             set { this["Skin"] = value; }
         }
 
         [ConfigurationProperty("Plugins")]
         public PluginCollection Plugins
         {
+            get { return (PluginCollection)this["Plugins"]; }
             set { this["Plugins"] = value; }
         }
 
         [ConfigurationProperty("AttachSections")]
         public AttachSectionCollection AttachSections
         {
-            get;
+            get { return (AttachSectionCollection)this["AttachSections"]; }
         }
     }
 

@@ -17,6 +17,7 @@ namespace PriviZo.Service.ConfigService
         [ConfigurationProperty("Runtime")]
         public Runtime Runtime
         {
+            get { return (Runtime)this["Runtime"]; }
             set { this["Runtime"] = value; }
         }
 
@@ -26,25 +27,26 @@ namespace PriviZo.Service.ConfigService
         [ConfigurationProperty("Devices")]
         public DeviceCollection Devices
         {
-            get;
+            get { return (DeviceCollection)this["Devices"]; }
         }
 
         [ConfigurationProperty("Language")]
         public Language Language
         {
+            get { return (Language)this["Language"]; }
             set { this["Language"] = value; }
         }
 
         [ConfigurationProperty("LangPacks")]
         public LangPackCollection LangPacks
         {
-            get;
+            get { return (LangPackCollection)this["LangPacks"]; }
         }
 
         [ConfigurationProperty("AttachSections")]
         public AttachSectionCollection AttachSections
         {
-            get;
+            get { return (AttachSectionCollection)this["AttachSections"]; }
         }
     }
 

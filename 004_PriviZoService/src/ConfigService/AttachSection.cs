@@ -25,6 +25,7 @@ namespace PriviZo.Service.ConfigService
         [ConfigurationProperty("Key")]
         public string Key
         {
+            get { return (string)this["Key"]; }
             set { this["Key"] = value; }
         }
 

@@ -18,8 +18,8 @@ namespace PriviZo.Service.ConfigService
         [ConfigurationProperty("Name")]
         public string Name 
         {
-            get; 
-            set; 
+            get { return (string)this["Name"]; }
+            set { this["Name"] = value; } 
         }
     }
 }

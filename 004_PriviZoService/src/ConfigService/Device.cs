@@ -27,18 +27,21 @@ namespace PriviZo.Service.ConfigService
         [ConfigurationProperty("Path")]
         public string Path
         {
+            get { return (string)this["Path"]; }
             set { this["Path"] = value; }
         }
 
         [ConfigurationProperty("CurrentDeviceConfig")]
         public string CurrentDeviceConfig
         {
+            get { return (string)this["CurrentDeviceConfig"]; }
             set { this["CurrentDeviceConfig"] = value; }
         }
 
         [ConfigurationProperty("DeviceConfigInfos")]
         public DeviceConfigInfoCollection DeviceConfigInfos
         {
+            get { return (DeviceConfigInfoCollection)this["DeviceConfigInfos"]; }
             set { this["DeviceConfigInfos"] = value; }
         }
     }

@@ -19,6 +19,7 @@ namespace PriviZo.Service.ConfigService
         [ConfigurationProperty("Path")]
         public string Path
         {
+            get { return (string)this["Path"]; }
             set { this["Path"] = value; }
         }
     }

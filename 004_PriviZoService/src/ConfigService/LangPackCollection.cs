@@ -27,6 +27,7 @@ namespace PriviZo.Service.ConfigService
         [ConfigurationProperty("Path")]
         public string Path
         {
+            get { return (string)this["Path"]; }
             set { this["Path"] = value; }
         }
     }

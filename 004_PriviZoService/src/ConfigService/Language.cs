@@ -25,12 +25,14 @@ namespace PriviZo.Service.ConfigService
         [ConfigurationProperty("Current", DefaultValue = "zh-CN")]
         public string Current
         {
+            get { return (string)this["Current"]; }
             set { this["Current"] = value; }
         }
 
         [ConfigurationProperty("Default", DefaultValue = "zh-CN")]
         public string Default
         {
+            get { return (string)this["Default"]; }
             set { this["Default"] = value; }
         }
     }

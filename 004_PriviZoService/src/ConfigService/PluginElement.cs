@@ -34,6 +34,7 @@ namespace PriviZo.Service.ConfigService
         [ConfigurationProperty("Path")]
         public string Path
         {
+            get { return (string)this["Path"]; }
             set { this["Path"] = value; }
         }
 
@@ -100,13 +101,14 @@ namespace PriviZo.Service.ConfigService
         [ConfigurationProperty("Icon")]
         public string Icon
         {
-            get;
-            set;
+            get { return (string)this["Icon"]; }
+            set { this["Icon"] = value; }
         }
 
         [ConfigurationProperty("Container")]
         public string Container
         {
+            get { return (string)this["Container"]; }
             set { this["Container"] = value; }
         }
 
@@ -116,6 +118,7 @@ namespace PriviZo.Service.ConfigService
         [ConfigurationProperty("Eventhandler", DefaultValue = "default")]
         public string Eventhandler
         {
+            get { return (string)this["Eventhandler"]; }
             set { this["Eventhandler"] = value; }
         }
 
@@ -125,6 +128,7 @@ namespace PriviZo.Service.ConfigService
         [ConfigurationProperty("Index")]
         public string Index
         {
+            get { return (string)this["Index"]; }
             set { this["Index"] = value; }
         }
     }

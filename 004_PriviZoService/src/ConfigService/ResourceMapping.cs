@@ -24,11 +24,13 @@ namespace PriviZo.Service.ConfigService
         [ConfigurationProperty("Key")]
         public string Key
         {
+            get { return (string)this["Key"]; }
             set { this["Key"] = value; }
         }
         [ConfigurationProperty("Value")]
         public string Value
         {
+            get { return (string)this["Value"]; }
             set { this["Value"] = value; }
         }
     }

@@ -18,6 +18,7 @@ namespace PriviZo.Service.ConfigService
         [ConfigurationProperty("AssemblyBinding")]
         public AssemblyBinding AssemblyBinding
         {
+            get { return (AssemblyBinding)this["AssemblyBinding"]; }
             set { this["AssemblyBinding"] = value; }
         }
     }
@@ -33,6 +34,7 @@ namespace PriviZo.Service.ConfigService
         [ConfigurationProperty("PrivatePath")]
         public string PrivatePath
         {
+            get { return (string)this["PrivatePath"]; }
             set
             {
                 this["PrivatePath"] = value;

@@ -18,6 +18,7 @@ namespace PriviZo.Service.ConfigService
         [ConfigurationProperty("Path")]
         public string Path
         {
+            get { return (string)this["Path"]; }
             set { this["Path"] = value; }
         }
         /// <summary>
@@ -26,7 +27,7 @@ namespace PriviZo.Service.ConfigService
         [ConfigurationProperty("ResourceMappings")]
         public ResourceMappingCollection ResourceMappings
         {
-            get;
+            get { return (ResourceMappingCollection)this["ResourceMappings"]; }
         }
     }
 }
