@@ -15,7 +15,6 @@ namespace PriviZo.UILibPlus
 
 		static LyNumeric()
 		{
-			PriviZo.Startup();
 		}
 	}
 }

@@ -29,6 +29,8 @@ namespace PriviZo.UILibPlus
             this.btnCancel = new ndButton();
             this.worker = new System.ComponentModel.BackgroundWorker();
             this.worker.DoWork += worker_DoWork;
+            this.worker.WorkerSupportsCancellation = true;
+            this.worker.RunWorkerCompleted += worker_RunWorkerCompleted;
             this.lblStatus = new System.Windows.Forms.Label();
             this.SuspendLayout();
             // 

@@ -100,6 +100,31 @@ namespace PriviZo.UILibPlus
         {
             _reporter.Run();
         }
+
+        /// <summary>
+        /// Raised on the worker thread: it hands a cancel request back to the reporter and moves
+        /// the bar and the status text on the form's thread.
+        /// </summary>
+        private void _reporter_ReportProgress(object sender, ProgressReportEventArgs e)
+        {
+            e.Cancel = worker.CancellationPending;
+            lastPercents = e.Percents;
+            lastMessage = e.Description;
+            this.BeginInvoke(new MethodInvoker(() =>
+            {
+                pgBar.Value = lastPercents;
+                lblStatus.Text = lastMessage;
+            }));
+        }
+
+        /// <summary>
+        /// The task is over, run to its end or stopped: the form closes.
+        /// </summary>
+        private void worker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+        {
+            finish = true;
+            this.Close();
+        }
     }
 
     /// <summary>
@@ -124,6 +149,10 @@ namespace PriviZo.UILibPlus
         private string mDescription = "";
         public string Description
         {
+            get
+            {
+                return mDescription;
+            }
             set
             {
                 mDescription = value;

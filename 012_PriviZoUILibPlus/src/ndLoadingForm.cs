@@ -27,6 +27,37 @@ namespace PriviZo.UILibPlus
         }
 
         private System.Drawing.Point m_postion;
+
+        /// <summary>
+        /// Works out where the form goes: the middle of the window that is active when it is made,
+        /// or of the screen when there is none.
+        /// </summary>
+        private void SetPosition()
+        {
+            Rectangle area = Screen.PrimaryScreen.WorkingArea;
+            try
+            {
+                Control owner = Control.FromHandle(GetActiveWindow());
+                if (owner != null)
+                {
+                    area = owner.Bounds;
+                }
+            }
+            catch (EntryPointNotFoundException)
+            {
+                // No user32 (Mono): the screen is the area.
+            }
+            catch (DllNotFoundException)
+            {
+            }
+            m_postion = new Point(area.X + (area.Width - this.Width) / 2, area.Y + (area.Height - this.Height) / 2);
+        }
+
+        private void ndLoadingForm_Shown(object sender, EventArgs e)
+        {
+            this.StartPosition = FormStartPosition.Manual;
+            this.Location = m_postion;
+        }
         /// <summary>
         /// Write-only; setting it replaces the label text that the constructor set from the title.
         /// </summary>

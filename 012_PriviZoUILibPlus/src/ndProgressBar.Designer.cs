@@ -41,7 +41,6 @@ namespace PriviZo.UILibPlus
 
 		static ndProgressBar()
 		{
-			PriviZo.Startup();
 		}
 
 		public ndProgressBar() : base()
@@ -88,6 +87,15 @@ namespace PriviZo.UILibPlus
 			{
 				return mValue;
 			}
+			set
+			{
+				if (mValue != value)
+				{
+					mValue = value;
+					ValueChanged?.Invoke(value);
+					this.Invalidate();
+				}
+			}
 		}
 
 		/// <summary>
@@ -101,6 +109,15 @@ namespace PriviZo.UILibPlus
 			get
 			{
 				return mMaxValue;
+			}
+			set
+			{
+				if (mMaxValue != value)
+				{
+					mMaxValue = value;
+					MaxChanged?.Invoke(value);
+					this.Invalidate();
+				}
 			}
 		}
 
@@ -116,6 +133,15 @@ namespace PriviZo.UILibPlus
 			{
 				return mMinValue;
 			}
+			set
+			{
+				if (mMinValue != value)
+				{
+					mMinValue = value;
+					MinChanged?.Invoke(value);
+					this.Invalidate();
+				}
+			}
 		}
 
 		/// <summary>
@@ -126,7 +152,8 @@ namespace PriviZo.UILibPlus
 		 DefaultValue(0)]
 		public string StateText
 		{
-			get;set;
+			get { return mStateText; }
+			set { mStateText = value; this.Invalidate(); }
 		}
 
 		/// <summary>
@@ -137,7 +164,8 @@ namespace PriviZo.UILibPlus
 		 DefaultValue(typeof(ContentAlignment), "ContentAlignment.MiddleCenter")]
 		public ContentAlignment StateTextTextAlign
 		{
-			get;set;
+			get { return mStateTextTextAlign; }
+			set { mStateTextTextAlign = value; this.Invalidate(); }
 		}
 		/// <summary>
 		/// 是否自动显示进度值的百分率
@@ -148,7 +176,8 @@ namespace PriviZo.UILibPlus
 		 Description("是否自动显示当前进度百分比")]
 		public bool AutoProgressText
 		{
-			get;set;
+			get { return mAutoProgressText; }
+			set { mAutoProgressText = value; this.Invalidate(); }
 		}
 		/// <summary>
 		/// 是否自动以目前进度值的百分率显示在进度的中间
@@ -159,7 +188,8 @@ namespace PriviZo.UILibPlus
 		 Description("显示的文字是否显示在进度中间，而不是整个进度条中间")]
 		public bool AutoProgressCenter
 		{
-			get;set;
+			get { return mAutoProgressCenter; }
+			set { mAutoProgressCenter = value; this.Invalidate(); }
 		}
 		/// <summary>
 		/// 进度条的进度色
@@ -169,7 +199,8 @@ namespace PriviZo.UILibPlus
 		 Description("The color for the progress bar.210, 000, 000 = Red" + "\n" + "210, 202, 000 = Yellow" + "\n" + "000, 163, 211 = Blue" + "\n" + "000, 211, 040 = Green" + "\n" + "")]
 		public Color ProgressColor
 		{
-			get;set;
+			get { return mProgressColor; }
+			set { mProgressColor = value; this.Invalidate(); }
 		}
 		/// <summary>
 		/// 进度条的光亮色
@@ -179,7 +210,8 @@ namespace PriviZo.UILibPlus
 		 Description("The color of the highlights.")]
 		public Color HighlightColor
 		{
-			get;set;
+			get { return mHighlightColor; }
+			set { mHighlightColor = value; this.Invalidate(); }
 		}
 
 		/// <summary>
@@ -190,7 +222,8 @@ namespace PriviZo.UILibPlus
 		 Description("The color of the background.")]
 		public Color BackgroundColor
 		{
-			get;set;
+			get { return mBackgroundColor; }
+			set { mBackgroundColor = value; this.Invalidate(); }
 		}
 		#endregion
 	}

@@ -40,8 +40,13 @@ namespace PriviZo.UILibPlus
         private bool m_ShowSubProgress;
         private bool m_Cancelable;
 
+        private System.Drawing.Point m_DragPoint;
+        private bool m_Dragging;
+
         private void InitControls()
         {
+            pnlSub.Visible = m_ShowSubProgress;
+            btn_exit.Visible = m_Cancelable;
         }
 
         /// <summary>
@@ -50,14 +55,79 @@ namespace PriviZo.UILibPlus
         /// </summary>
         public void SetProgress(long total, long completed, string text, bool forSub)
         {
+            if (this.InvokeRequired)
+            {
+                this.BeginInvoke(new MethodInvoker(() => SetProgress(total, completed, text, forSub)));
+                return;
+            }
+            ndProgressBar bar = forSub ? progressSub : progressMain;
+            bar.Maximum = total;
+            bar.Value = completed;
+            (forSub ? lblSub : lblMain).Text = text;
+            (forSub ? lblSubPersent : lblMainPersent).Text = (total > 0 ? completed * 100 / total : 0) + "%";
         }
 
         public void ShowProgress()
         {
+            this.Show();
         }
 
         public void CloseProgress()
         {
+            if (this.InvokeRequired)
+            {
+                this.BeginInvoke(new MethodInvoker(CloseProgress));
+                return;
+            }
+            this.Close();
+        }
+
+        /// <summary>
+        /// The row buttons carry no action of their own; a host hands them one through Click.
+        /// </summary>
+        private void btnMain_Click(object sender, System.EventArgs e)
+        {
+        }
+
+        private void btnSub_Click(object sender, System.EventArgs e)
+        {
+        }
+
+        private void btnExit_Click(object sender, System.EventArgs e)
+        {
+            CloseProgress();
+        }
+
+        private void btn_close_Click(object sender, System.EventArgs e)
+        {
+            CloseProgress();
+        }
+
+        private void btn_minimize_Click(object sender, System.EventArgs e)
+        {
+            this.WindowState = FormWindowState.Minimized;
+        }
+
+        /// <summary>
+        /// The title row drags the form.
+        /// </summary>
+        private void tlpnlMain_MouseDown(object sender, MouseEventArgs e)
+        {
+            m_DragPoint = e.Location;
+            m_Dragging = e.Button == MouseButtons.Left;
+        }
+
+        private void tlpnlMain_MouseMove(object sender, MouseEventArgs e)
+        {
+            if (m_Dragging)
+            {
+                this.Location = new System.Drawing.Point(this.Left + e.X - m_DragPoint.X, this.Top + e.Y - m_DragPoint.Y);
+            }
+        }
+
+        private void tlpnlMain_MouseUp(object sender, MouseEventArgs e)
+        {
+            m_Dragging = false;
         }
     }
 }

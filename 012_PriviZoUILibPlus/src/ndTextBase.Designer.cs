@@ -101,7 +101,6 @@ namespace PriviZo.UILibPlus
 
 		static ndTextBase()
 		{
-			PriviZo.Startup();
 		}
 
 		public ndTextBase() : base()
@@ -143,7 +142,8 @@ namespace PriviZo.UILibPlus
 		[Description("是否使用自订按钮一，预设为日期按钮。"), Category("PriviZo 属性"), DefaultValue(false)]
 		public bool ndButton1
 		{
-			get;set;
+			get { return m_ndButton1; }
+			set { m_ndButton1 = value; this.ndTextBase_Resize(this, EventArgs.Empty); }
 		}
 
 		/// <summary>
@@ -152,7 +152,8 @@ namespace PriviZo.UILibPlus
 		[Description("是否使用自订按钮二，预设为F10单选按钮。"), Category("PriviZo 属性"), DefaultValue(false)]
 		public bool ndButton2
 		{
-			get;set;
+			get { return m_ndButton2; }
+			set { m_ndButton2 = value; this.ndTextBase_Resize(this, EventArgs.Empty); }
 		}
 
 		/// <summary>
@@ -161,7 +162,8 @@ namespace PriviZo.UILibPlus
 		[Description("是否使用自订按钮三，预设为F10多选按钮。"), Category("PriviZo 属性"), DefaultValue(false)]
 		public bool ndButton3
 		{
-			get;set;
+			get { return m_ndButton3; }
+			set { m_ndButton3 = value; this.ndTextBase_Resize(this, EventArgs.Empty); }
 		}
 
 		/// <summary>
@@ -182,7 +184,8 @@ namespace PriviZo.UILibPlus
 		[Description("当内容大於可显示范围时，是否显示<更多内容>按钮，预设为不显示。"), Category("PriviZo 属性"), DefaultValue(false)]
 		public bool ndButtonMore
 		{
-			get;set;
+			get { return m_ndButtonMore; }
+			set { m_ndButtonMore = value; this.ndTextBase_Resize(this, EventArgs.Empty); }
 		}
 
 		/// <summary>
@@ -227,7 +230,8 @@ namespace PriviZo.UILibPlus
 		[Description("自订按钮一的图片。"), Category("PriviZo 属性")]
 		public Image ndButtonImg1
 		{
-			get;set;
+			get { return m_ndButtonImg1; }
+			set { m_ndButtonImg1 = value; this.ndTextBase_Resize(this, EventArgs.Empty); }
 		}
 
 		/// <summary>
@@ -236,7 +240,8 @@ namespace PriviZo.UILibPlus
 		[Description("自订按钮二的图片。"), Category("PriviZo 属性")]
 		public Image ndButtonImg2
 		{
-			get;set;
+			get { return m_ndButtonImg2; }
+			set { m_ndButtonImg2 = value; this.ndTextBase_Resize(this, EventArgs.Empty); }
 		}
 
 		/// <summary>
@@ -245,7 +250,8 @@ namespace PriviZo.UILibPlus
 		[Description("自订按钮三的图片。"), Category("PriviZo 属性")]
 		public Image ndButtonImg3
 		{
-			get;set;
+			get { return m_ndButtonImg3; }
+			set { m_ndButtonImg3 = value; this.ndTextBase_Resize(this, EventArgs.Empty); }
 		}
 
 		/// <summary>
@@ -269,7 +275,8 @@ namespace PriviZo.UILibPlus
 		[DefaultValue(2), Category("Appearance")]
 		public ndTextBase.ndBorderStyle BorderStyle
 		{
-			get;set;
+			get { return m_ndBorderStyle; }
+			set { m_ndBorderStyle = value; this.ndTextBase_Resize(this, EventArgs.Empty); }
 		}
 
 		public override bool Focused
@@ -358,6 +365,10 @@ namespace PriviZo.UILibPlus
 		[Category("Appearance"), Description("控制项中包含的文字。"), DesignerSerializationVisibility(DesignerSerializationVisibility.Visible), Browsable(true)]
 		public override string Text
 		{
+			get
+			{
+				return m_TextBox.Text;
+			}
 			set
 			{
 				m_TextBox.Text = value;

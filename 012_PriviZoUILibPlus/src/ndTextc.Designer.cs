@@ -84,12 +84,12 @@ namespace PriviZo.UILibPlus
 		/// </summary>
 		public string ndTextBind
 		{
-			get;set;
+			get { return m_TextBind; }
+			set { m_TextBind = value; }
 		}
 
 		static ndTextc()
 		{
-			PriviZo.Startup();
 		}
 
 		public ndTextc() : base()

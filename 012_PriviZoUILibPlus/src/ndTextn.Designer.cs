@@ -130,7 +130,8 @@ namespace PriviZo.UILibPlus
 		[Description("小数位数。"), DefaultValue(2), Category("PriviZo 属性")]
 		public int ndDecimalCount
 		{
-			get;set;
+			get { return m_DecCount; }
+			set { m_DecCount = value; }
 		}
 
 		/// <summary>
@@ -172,7 +173,8 @@ namespace PriviZo.UILibPlus
 		/// </summary>
 		public object ndTextBind
 		{
-			get;set;
+			get { return m_TextBind; }
+			set { m_TextBind = Convert.ToDouble(value); }
 		}
 		#endregion
 
@@ -188,7 +190,6 @@ namespace PriviZo.UILibPlus
 
 		static ndTextn()
 		{
-			PriviZo.Startup();
 		}
 
 		public ndTextn() : base()

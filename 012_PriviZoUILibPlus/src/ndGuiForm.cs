@@ -3,7 +3,7 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
 
-namespace MobileSyncGuide
+namespace PriviZo.UILibPlus
 {
     /// <summary>
     /// Borderless window base that draws a nine-slice background from ndSplit, plus an optional
@@ -25,6 +25,8 @@ namespace MobileSyncGuide
 
         public ndGuiForm()
         {
+            // Skinned forms may set a transparent BackColor; the background image shows there.
+            SetStyle(ControlStyles.SupportsTransparentBackColor, true);
             InitializeComponent();
         }
 
@@ -219,7 +221,7 @@ namespace MobileSyncGuide
 
             // Subclass hooks run after base load, so the skin properties they set are in place
             // before the first forced repaint.
-            InitControls();
+            DoInitControls();
             SetInterface();
 
             Update();
@@ -237,7 +239,15 @@ namespace MobileSyncGuide
             Activate();
         }
 
-        protected virtual void InitControls()
+        protected virtual void DoInitControls()
+        {
+        }
+
+        /// <summary>
+        /// Puts the texts of the current language on the controls; forms call it again when the
+        /// language changes.
+        /// </summary>
+        protected virtual void DoChangeLanguage()
         {
         }
         protected virtual void SetInterface()

@@ -1,6 +1,6 @@
 using System;
 
-namespace MobileSyncGuide
+namespace PriviZo.UILibPlus
 {
 	/// <summary>
 	/// Holds two width and height pairs, stored as the text "w1,h1,w2,h2".

@@ -1,4 +1,4 @@
-namespace MobileSyncGuide
+namespace PriviZo.UILibPlus
 {
     using System.ComponentModel;
     using System.Drawing;
@@ -252,6 +252,50 @@ namespace MobileSyncGuide
                 this.m_Text = value;
                 InvalidateEx();
             }
+        }
+
+        private PriviZo.AutoScale.AlignStyle m_ndRight;
+
+        /// <summary>
+        /// The resting background image, as ndImageMouseLeave.
+        /// </summary>
+        public Image ndBackImage
+        {
+            get { return this.ndImageMouseLeave; }
+            set { this.ndImageMouseLeave = value; }
+        }
+
+        /// <summary>
+        /// The picture on the button, drawn as its icon.
+        /// </summary>
+        public Image ndImage
+        {
+            get { return this.ndIconImage; }
+            set { this.ndIconImage = value; }
+        }
+
+        public DockStyle ndDockStyle
+        {
+            get { return this.Dock; }
+            set { this.Dock = value; }
+        }
+
+        public Padding ndMargins
+        {
+            get { return this.Margin; }
+            set { this.Margin = value; }
+        }
+
+        public Padding ndPadding
+        {
+            get { return this.Padding; }
+            set { this.Padding = value; }
+        }
+
+        public PriviZo.AutoScale.AlignStyle ndRight
+        {
+            get { return m_ndRight; }
+            set { m_ndRight = value; }
         }
 
         public Image ndImageMore

@@ -1,0 +1,128 @@
+using System;
+using System.Reflection;
+using System.Windows.Forms;
+using PriviZo.UILibPlus;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// A task that reports ten steps, or stops as soon as a report comes back cancelled.
+    /// </summary>
+    internal class CountingReporter : IProgressReporter
+    {
+        public event EventHandler<ProgressReportEventArgs> ReportProgress;
+        public int Steps;
+        public bool Stopped;
+        public Action AfterFirst = () => { };
+
+        public void Run()
+        {
+            for (int i = 1; i <= 10; i++)
+            {
+                ProgressReportEventArgs e = new ProgressReportEventArgs(i * 10) { Description = "step " + i };
+                ReportProgress(this, e);
+                Steps = i;
+                if (e.Cancel)
+                {
+                    Stopped = true;
+                    return;
+                }
+                if (i == 1)
+                {
+                    AfterFirst();
+                }
+                System.Threading.Thread.Sleep(20);
+            }
+        }
+    }
+
+    public class UILibPlusTests
+    {
+        private static void Click(Control control)
+        {
+            typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { EventArgs.Empty });
+        }
+
+        [Fact]
+        public void FrmProgress_RunsTheReporterToItsEndAndCloses()
+        {
+            CountingReporter reporter = new CountingReporter();
+            using (frmProgress form = new frmProgress(reporter))
+            {
+                form.ShowDialog();
+                Assert.Equal(10, reporter.Steps);
+                Assert.False(reporter.Stopped);
+                Assert.Equal(100, form.pgBar.Value);
+                Assert.Equal(100, form.pgBar.Position);
+            }
+        }
+
+        [Fact]
+        public void FrmProgress_CancelButtonStopsTheReporter()
+        {
+            CountingReporter reporter = new CountingReporter();
+            using (frmProgress form = new frmProgress(reporter))
+            {
+                reporter.AfterFirst = () => form.Invoke(new MethodInvoker(() => Click(form.btnCancel)));
+                form.ShowDialog();
+                Assert.True(reporter.Stopped);
+                Assert.True(reporter.Steps < 10);
+            }
+        }
+
+        [Fact]
+        public void NdProgressForm_ShowsMainAndSubProgress()
+        {
+            using (ndProgressForm form = new ndProgressForm())
+            {
+                form.ShowProgress();
+                form.SetProgress(4, 1, "Contacts", false);
+                form.SetProgress(200, 150, "a.vcf", true);
+                Assert.Equal(4, form.progressMain.Maximum);
+                Assert.Equal(1, form.progressMain.Value);
+                Assert.Equal("25%", form.lblMainPersent.Text);
+                Assert.Equal("Contacts", form.lblMain.Text);
+                Assert.Equal("75%", form.lblSubPersent.Text);
+                Assert.True(form.pnlSub.Visible);
+                Click(form.btn_exit);
+                Assert.False(form.Visible);
+            }
+        }
+
+        [Fact]
+        public void NdProgressBar_RaisesChangesOnlyWhenTheValueMoves()
+        {
+            ndProgressBar bar = new ndProgressBar();
+            int raised = 0;
+            bar.ValueChanged += v => raised++;
+            bar.Value = 5;
+            bar.Value = 5;
+            bar.ndPosition = 6;
+            Assert.Equal(2, raised);
+            Assert.True(bar.AutoProgressText);
+            Assert.Equal(System.Drawing.Color.FromArgb(0, 211, 40), bar.ProgressColor);
+        }
+
+        [Fact]
+        public void NdTextn_LetsOnlyANumberIn()
+        {
+            using (Form host = new Form())
+            {
+                ndTextn box = new ndTextn { ndDecimalCount = 1 };
+                host.Controls.Add(box);
+                foreach (char c in "-12a.5.-")
+                {
+                    KeyPressEventArgs e = new KeyPressEventArgs(c);
+                    typeof(TextBox).GetMethod("OnKeyPress", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(box.m_TextBox, new object[] { e });
+                    if (!e.Handled)
+                    {
+                        box.m_TextBox.SelectedText = c.ToString();
+                    }
+                }
+                Assert.Equal("-12.5", box.Text);
+                Assert.Equal(-12.5, box.ndTextBind);
+            }
+        }
+    }
+}
