@@ -124,5 +124,29 @@ namespace Tests
                 Assert.Equal(-12.5, box.ndTextBind);
             }
         }
+
+        [Fact]
+        public void NdTreeView_CheckingANodeSelectsItAloneAndRemovingItClearsTheSelection()
+        {
+            ndTreeView tree = new ndTreeView();
+            ndTreeNode root = tree.Nodes.Add("root", "Backups", true);
+            ndTreeNode first = root.ChildNodes.Add("a", "A", false);
+            ndTreeNode second = new ndTreeNode("b", "B", false);
+            root.ChildNodes.Add(second);
+            int raised = 0;
+            tree.SelectedIndexChanged += (s, e) => { raised++; Assert.True(e.Node.Checked); };
+
+            first.Checked = true;
+            second.Select();
+            Assert.Same(second, tree.SelectedNode);
+            Assert.False(first.Checked);
+            Assert.Equal(2, raised);
+            Assert.Same(root, second.ParentNode);
+            Assert.Same(root, tree.Nodes["root"]);
+
+            root.ChildNodes.Remove(second);
+            Assert.Null(tree.SelectedNode);
+            Assert.Equal(1, root.ChildNodes.Count);
+        }
     }
 }

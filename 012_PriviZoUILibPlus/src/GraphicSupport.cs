@@ -60,6 +60,30 @@ namespace PriviZo.UILibPlus
         }
 
         /// <summary>
+        /// Draws the image over the area cut in nine: the corners (left/top/right/bottom pixels of
+        /// the source) keep their size, the edges and the middle stretch.
+        /// </summary>
+        public static void DrawSplitImage(Graphics g, Image image, Rectangle area, int left, int top, int right, int bottom)
+        {
+            int[] srcX = { 0, left, image.Width - right, image.Width };
+            int[] srcY = { 0, top, image.Height - bottom, image.Height };
+            int[] dstX = { area.Left, area.Left + left, area.Right - right, area.Right };
+            int[] dstY = { area.Top, area.Top + top, area.Bottom - bottom, area.Bottom };
+            for (int row = 0; row < 3; row++)
+            {
+                for (int col = 0; col < 3; col++)
+                {
+                    Rectangle dst = Rectangle.FromLTRB(dstX[col], dstY[row], dstX[col + 1], dstY[row + 1]);
+                    Rectangle src = Rectangle.FromLTRB(srcX[col], srcY[row], srcX[col + 1], srcY[row + 1]);
+                    if (dst.Width > 0 && dst.Height > 0 && src.Width > 0 && src.Height > 0)
+                    {
+                        g.DrawImage(image, dst, src, GraphicsUnit.Pixel);
+                    }
+                }
+            }
+        }
+
+        /// <summary>
         /// Draws the text aligned in the rectangle; a disabled control's text is drawn grey.
         /// </summary>
         public static void WriteText(Graphics g, string text, Font font, bool enabled, ContentAlignment align, Color color, int x, int y, int width, int height)

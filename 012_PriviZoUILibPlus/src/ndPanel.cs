@@ -1,0 +1,76 @@
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace PriviZo.UILibPlus
+{
+    /// <summary>
+    /// A panel that draws a background image by its size mode: as it is, stretched, cut in nine by
+    /// ndSplit, or with the panel taking the image's size.
+    /// </summary>
+    public class ndPanel : Panel
+    {
+        public enum ndSizeMode
+        {
+            normal,
+            Stretch,
+            Schema3x3,
+            AutoSize
+        }
+
+        private Image m_BackgroundImage;
+        private ndGuiSplitStructure m_Split = new ndGuiSplitStructure(0, 0, 0, 0);
+        private ndSizeMode m_SizeMode = ndSizeMode.normal;
+
+        public ndPanel()
+        {
+            SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer | ControlStyles.ResizeRedraw | ControlStyles.SupportsTransparentBackColor, true);
+        }
+
+        public Image ndBackgroundImage
+        {
+            get { return m_BackgroundImage; }
+            set { m_BackgroundImage = value; this.FitImage(); this.Invalidate(); }
+        }
+
+        public string ndSplit
+        {
+            get { return m_Split.GetString; }
+            set { m_Split = new ndGuiSplitStructure(value); this.Invalidate(); }
+        }
+
+        public ndSizeMode SizeMode
+        {
+            get { return m_SizeMode; }
+            set { m_SizeMode = value; this.FitImage(); this.Invalidate(); }
+        }
+
+        private void FitImage()
+        {
+            if (m_SizeMode == ndSizeMode.AutoSize && m_BackgroundImage != null)
+            {
+                this.Size = m_BackgroundImage.Size;
+            }
+        }
+
+        protected override void OnPaintBackground(PaintEventArgs e)
+        {
+            base.OnPaintBackground(e);
+            if (m_BackgroundImage == null)
+            {
+                return;
+            }
+            switch (m_SizeMode)
+            {
+                case ndSizeMode.Stretch:
+                    e.Graphics.DrawImage(m_BackgroundImage, this.ClientRectangle);
+                    break;
+                case ndSizeMode.Schema3x3:
+                    GraphicSupport.DrawSplitImage(e.Graphics, m_BackgroundImage, this.ClientRectangle, m_Split.Width1, m_Split.Height1, m_Split.Width2, m_Split.Height2);
+                    break;
+                default:
+                    e.Graphics.DrawImage(m_BackgroundImage, 0, 0, m_BackgroundImage.Width, m_BackgroundImage.Height);
+                    break;
+            }
+        }
+    }
+}
