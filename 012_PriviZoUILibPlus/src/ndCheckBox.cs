@@ -101,6 +101,13 @@ namespace PriviZo.UILibPlus
             if (image == null)
             {
                 base.OnPaint(e);
+                if (this.Checked)
+                {
+                    using (Pen mark = new Pen(SystemColors.Highlight, 2))
+                    {
+                        e.Graphics.DrawRectangle(mark, 1, 1, this.Width - 3, this.Height - 3);
+                    }
+                }
                 return;
             }
             if (ndAutoSize && this.Size != image.Size)

@@ -224,6 +224,16 @@ namespace PriviZo.UILibPlus
             DoInitControls();
             SetInterface();
 
+            // The title bar's buttons, found by their names, close and minimize the form.
+            foreach (Control button in Controls.Find("btn_close", true))
+            {
+                button.Click += (s, ev) => { if (!IsDisposed) Close(); };
+            }
+            foreach (Control button in Controls.Find("btn_minimize", true))
+            {
+                button.Click += (s, ev) => WindowState = FormWindowState.Minimized;
+            }
+
             Update();
 
             if (FormBorderStyle == FormBorderStyle.None)

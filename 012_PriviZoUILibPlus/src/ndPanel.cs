@@ -5,7 +5,7 @@ namespace PriviZo.UILibPlus
 {
     /// <summary>
     /// A panel that draws a background image by its size mode: as it is, stretched, cut in nine by
-    /// ndSplit, or with the panel taking the image's size.
+    /// ndSplit, or fitted (AutoSize: cut in nine when ndSplit is set, else stretched).
     /// </summary>
     public class ndPanel : Panel
     {
@@ -29,7 +29,7 @@ namespace PriviZo.UILibPlus
         public Image ndBackgroundImage
         {
             get { return m_BackgroundImage; }
-            set { m_BackgroundImage = value; this.FitImage(); this.Invalidate(); }
+            set { m_BackgroundImage = value; this.Invalidate(); }
         }
 
         public string ndSplit
@@ -41,15 +41,7 @@ namespace PriviZo.UILibPlus
         public ndSizeMode SizeMode
         {
             get { return m_SizeMode; }
-            set { m_SizeMode = value; this.FitImage(); this.Invalidate(); }
-        }
-
-        private void FitImage()
-        {
-            if (m_SizeMode == ndSizeMode.AutoSize && m_BackgroundImage != null)
-            {
-                this.Size = m_BackgroundImage.Size;
-            }
+            set { m_SizeMode = value; this.Invalidate(); }
         }
 
         protected override void OnPaintBackground(PaintEventArgs e)
@@ -59,7 +51,12 @@ namespace PriviZo.UILibPlus
             {
                 return;
             }
-            switch (m_SizeMode)
+            ndSizeMode mode = m_SizeMode;
+            if (mode == ndSizeMode.AutoSize)
+            {
+                mode = m_Split.Width1 + m_Split.Height1 + m_Split.Width2 + m_Split.Height2 > 0 ? ndSizeMode.Schema3x3 : ndSizeMode.Stretch;
+            }
+            switch (mode)
             {
                 case ndSizeMode.Stretch:
                     e.Graphics.DrawImage(m_BackgroundImage, this.ClientRectangle);

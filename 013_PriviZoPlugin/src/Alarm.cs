@@ -2,13 +2,9 @@ namespace PriviZo.Plugin
 {
 	using System;
 	using System.Windows.Forms;
-	using UILib;
 	using PriviZo.Framework;
 	using PriviZo.Devices;
-	using PriviZo.ndFramework;
 	using PriviZo.zalraTra;
-	using PriviZo.UIPlus;
-	using PriviZo.AndroidInterface;
 	using PriviZo.ndUtilityPlus;
 
 	public class Alarm : PluginBase, IRestore
