@@ -512,6 +512,8 @@ namespace PriviZo.Plugin
                         RemoveControl(flPanel, SelectedClockBoard);
                         if (flPanel.Controls.Count > 0)
                         {
+                            // The deleted alarm is unselected first, so nothing is saved to it.
+                            selectedCB = null;
                             // When the first board is deleted, the one that moved up into position
                             // 0 becomes selected.
                             if (r_index == 0)
@@ -530,7 +532,12 @@ namespace PriviZo.Plugin
                         else
                         {
                             //最后一个闹钟被删除后，UI变灰
+                            // The editors are cleared without marking the deleted alarm as edited,
+                            // and then nothing is selected, so nothing is saved to it.
+                            _isChangingAlarm = true;
                             ResetUI();
+                            _isChangingAlarm = false;
+                            selectedCB = null;
                         }
                     }
                 }

@@ -1,0 +1,246 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using PriviZo.Devices;
+using PriviZo.Framework;
+using PriviZo.Plugin;
+using valtaTia;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// The suite's main window over a fresh copy of the sample phone (two alarms).
+    /// </summary>
+    internal sealed class Host : IDisposable
+    {
+        public static readonly string PhoneFolder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "phone-test");
+        public readonly MainForm Form;
+
+        public Host()
+        {
+            if (Directory.Exists(PhoneFolder))
+            {
+                Directory.Delete(PhoneFolder, true);
+            }
+            Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "phone-sample"), PhoneFolder);
+            Form = new MainForm();
+            Form.Show();
+            Application.DoEvents();
+        }
+
+        private static void Copy(string from, string to)
+        {
+            Directory.CreateDirectory(to);
+            foreach (string file in Directory.GetFiles(from))
+            {
+                File.Copy(file, Path.Combine(to, Path.GetFileName(file)));
+            }
+            foreach (string dir in Directory.GetDirectories(from))
+            {
+                Copy(dir, Path.Combine(to, Path.GetFileName(dir)));
+            }
+        }
+
+        public AndroidInterface Phone
+        {
+            get { return (AndroidInterface)Form.CurrentDevice; }
+        }
+
+        public PluginBase Plugin(string name)
+        {
+            return Form.GetAllPlugin().Cast<PluginBase>().First(p => p.Name == name);
+        }
+
+        public Control Find(string name)
+        {
+            return Form.Controls.Find(name, true).FirstOrDefault();
+        }
+
+        public static string AlarmRows()
+        {
+            return File.ReadAllText(Path.Combine(Path.Combine(PhoneFolder, "tables"), "alarms.txt"));
+        }
+
+        /// <summary>
+        /// Runs the action while closing every message box that comes up; returns how many did.
+        /// </summary>
+        public static int AnsweringMessageBoxes(Action action)
+        {
+            return AnsweringMessageBoxes(DialogResult.None, action);
+        }
+
+        /// <summary>
+        /// As above, clicking the message box's button with the given answer where it has one.
+        /// </summary>
+        public static int AnsweringMessageBoxes(DialogResult answer, Action action)
+        {
+            int shown = 0;
+            Timer timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name.Contains("MessageBox")).ToList())
+                {
+                    shown++;
+                    Button button = box.Controls.OfType<Button>().FirstOrDefault(b => b.DialogResult == answer || b.Text.Replace("&", "") == answer.ToString());
+                    if (button != null)
+                    {
+                        button.PerformClick();
+                    }
+                    else
+                    {
+                        box.Close();
+                    }
+                }
+            };
+            timer.Start();
+            try
+            {
+                action();
+            }
+            finally
+            {
+                timer.Stop();
+            }
+            return shown;
+        }
+
+        public static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(owner);
+        }
+
+        public static void Click(Control control)
+        {
+            typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(control, new object[] { EventArgs.Empty });
+        }
+
+        public void Dispose()
+        {
+            foreach (Form open in Application.OpenForms.Cast<Form>().ToList())
+            {
+                open.Close();
+            }
+            Form.Dispose();
+        }
+    }
+
+    public class HostTests
+    {
+        [Fact]
+        public void MainWindow_ShowsTheConfiguredEntryAndThePhoneAndOpensTheAlarms()
+        {
+            using (Host host = new Host())
+            {
+                Button entry = (Button)host.Find("Clock.Text");
+                Assert.Equal("Alarm", entry.Text);
+                Assert.Equal("Phone connected: Test phone", host.Find("lblStatus").Text);
+                Assert.True(Directory.Exists(Folder.DataFolder));
+
+                entry.PerformClick();
+                Application.DoEvents();
+                AlarmForm form = Application.OpenForms.OfType<AlarmForm>().Single();
+                Control.ControlCollection boards = Host.Field<FlowLayoutPanel>(form, "flPanel").Controls;
+                Assert.Equal(2, boards.Count);
+                Assert.Equal("Work", ((ndClockBoard)boards[0]).AlarmInfo.Message);
+            }
+        }
+
+        [Fact]
+        public void Entry_WithThePhoneUnplugged_TellsTheUserInsteadOfOpening()
+        {
+            using (Host host = new Host())
+            {
+                host.Phone.SetConnected(false);
+                Assert.Equal("No phone connected", host.Find("lblStatus").Text);
+                int told = Host.AnsweringMessageBoxes(() => ((Button)host.Find("Clock.Text")).PerformClick());
+                Assert.Equal(1, told);
+                Assert.Empty(Application.OpenForms.OfType<AlarmForm>());
+            }
+        }
+    }
+
+    public class AlarmTests
+    {
+        [Fact]
+        public void Provider_AddsEditsSwitchesOffAndDeletesThePhonesAlarms()
+        {
+            using (Host host = new Host())
+            {
+                AlarmProvider provider = new AlarmProvider(host.Plugin("Alarm"));
+                Assert.True(provider.LoadData());
+                Assert.Equal(new[] { "Work", "Weekend" }, provider.Alarms.Select(a => a.Message));
+                Assert.Equal("content://media/internal/audio/media/1", provider.DefalutUri);
+                Assert.Equal(2, provider.RingsTable.Rows.Count);
+
+                AlarmInfo added = new AlarmInfo { Hour = 6, Minutes = 15, Enabled = true, Message = "Gym", Monday = true, Sunday = true };
+                Assert.True(provider.AddAlarm(added));
+                Assert.Equal(3, added.Id);
+                added.Enabled = false;
+                added.Message = "Pool";
+                Assert.True(provider.UpdateAlarm(added));
+                AlarmInfo work = provider.Alarms.First();
+                Assert.True(provider.DeleteAlarm(work));
+
+                AlarmProvider reread = new AlarmProvider(host.Plugin("Alarm"));
+                Assert.True(reread.LoadData());
+                AlarmInfo pool = reread.Alarms.Single(a => a.Message == "Pool");
+                Assert.False(pool.Enabled);
+                Assert.Equal(1 | 64, pool.DaysOfWeek);
+                Assert.DoesNotContain(reread.Alarms, a => a.Message == "Work");
+                Assert.False(reread.DeleteAlarm(work));
+            }
+        }
+
+        [Fact]
+        public void AlarmForm_DeletedAlarmsAreLeftAlone()
+        {
+            using (Host host = new Host())
+            {
+                AlarmForm form = new AlarmForm(host.Plugin("Alarm"));
+                form.Show();
+                Application.DoEvents();
+                Control.ControlCollection boards = Host.Field<FlowLayoutPanel>(form, "flPanel").Controls;
+                AlarmInfo work = ((ndClockBoard)boards[0]).AlarmInfo;
+                AlarmInfo weekend = ((ndClockBoard)boards[1]).AlarmInfo;
+                Host.Field<TextBox>(form, "txtName").Text = "Renamed";
+                Assert.True(work.IsEdit);
+
+                Control delete = Host.Field<Control>(form, "btnDelete");
+                Assert.Equal(2, Host.AnsweringMessageBoxes(DialogResult.Yes, () =>
+                {
+                    Host.Click(delete);
+                    Host.Click(delete);
+                }));
+                form.Close();
+
+                Assert.Empty(boards);
+                Assert.False(weekend.IsEdit);
+                Assert.Equal("_id\thour\tminutes\tdaysofweek\tenabled\tvibrate\tmessage\talert", Host.AlarmRows().Trim());
+            }
+        }
+
+        [Fact]
+        public void BackupAndRestore_BringADeletedAlarmBackOnce()
+        {
+            using (Host host = new Host())
+            {
+                Alarm alarm = (Alarm)host.Plugin("Alarm");
+                string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+                RestoreItem item = new RestoreItem(new RestoreInfo("s", "m", "v", DateTime.Now, folder));
+                Assert.True(alarm.Backup(item));
+                Assert.True(File.Exists(Path.Combine(Path.Combine(folder, "AlarmClock"), "AlarmClock.dat")));
+
+                AlarmProvider provider = new AlarmProvider(alarm);
+                provider.LoadData();
+                provider.DeleteAlarm(provider.Alarms.First());
+                Assert.True(alarm.Restore(item));
+                Assert.True(alarm.Restore(item));
+                provider.LoadData();
+                Assert.Equal(2, provider.Alarms.Count());
+                Assert.Contains(provider.Alarms, a => a.Message == "Work" && a.Hour == 7 && a.Minutes == 30);
+            }
+        }
+    }
+}
