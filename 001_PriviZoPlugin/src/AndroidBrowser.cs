@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using PriviZo.Framework;
-using PriviZo.Service.Log;
 using PriviZo.UILibPlus;
 
 namespace PriviZo.Plugin

@@ -9,7 +9,6 @@ using System.Windows.Forms;
 using PriviZo.Devices;
 using PriviZo.Framework;
 using PriviZo.UILibPlus;
-using PriviZo.ndFramework;
 
 namespace PriviZo.Plugin
 {

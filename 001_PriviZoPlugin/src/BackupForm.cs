@@ -223,13 +223,12 @@ namespace PriviZo.Plugin
                     restoreItem.IsCheck = false;
                     continue;
                 }
-                // The row is added to the list before Checked is set, while Tag is still null, so
-                // ItemChecked may fire at that point and lvwDefault_ItemChecked would then read a
-                // null Tag. Keep this order in mind when moving Tag.
+                // Tag is set before Checked, because setting Checked raises ItemChecked and
+                // lvwDefault_ItemChecked reads the RestoreItem from Tag.
                 ListViewItem item = new ListViewItem(restoreItem.Text);
                 lvwDefault.Items.Add(item);
-                item.Checked = restoreItem.IsCheck;
                 item.Tag = restoreItem;
+                item.Checked = restoreItem.IsCheck;
                 switch (restoreItem.Group)
                 {
                     // Custom items get no group here; they are listed in lvwCustom through

@@ -191,10 +191,37 @@ namespace PriviZo.Plugin
             lblInfo.Text = _dataDataRestore.LanguageService.GetString("Backup.Remind.NoBackup");
         }
 
+        /// <summary>
+        /// One folder per device, keyed by its serial made legal as a Windows file name; the
+        /// phone's backups are kept there too.
+        /// </summary>
+        internal static string PhoneBackupFolder(AndroidDataRestore dataRestore)
+        {
+            return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), @"91 Mobile\Android\Backup\" + Common.GetLegalWinName(dataRestore.Android.Serial));
+        }
+
+        /// <summary>
+        /// Notes a finished backup as the phone's last, so the reminder counts its days from now.
+        /// </summary>
+        internal static void NoteBackup(AndroidDataRestore dataRestore)
+        {
+            string file = Path.Combine(PhoneBackupFolder(dataRestore), "backupConfig.xml");
+            XmlDocument doc = new XmlDocument();
+            if (File.Exists(file))
+            {
+                doc.Load(file);
+            }
+            else
+            {
+                doc.LoadXml("<backupConfig><remind>yes</remind><lastBackupTime /><dayBefore>7</dayBefore></backupConfig>");
+            }
+            doc.SelectSingleNode("backupConfig/lastBackupTime").InnerText = DateTime.Now.ToString("s");
+            doc.Save(file);
+        }
+
         private void CreateFolder()
         {
-            // One folder per device, keyed by its serial made legal as a Windows file name.
-            string path = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), @"91 Mobile\Android\Backup\" + Common.GetLegalWinName(_dataDataRestore.Android.Serial));
+            string path = PhoneBackupFolder(_dataDataRestore);
             if (!Directory.Exists(path))
             {
                 Directory.CreateDirectory(path);
@@ -283,7 +310,7 @@ namespace PriviZo.Plugin
             }
             else
             {
-                MessageBox.Show(string.Format(_dataDataRestore.LanguageService.GetString("Common.Message.NotConnect "), "Android", "Android"), _dataDataRestore.LanguageService.GetString("Common.Message.Info"), MessageBoxButtons.OK, MessageBoxIcon.Information);
+                MessageBox.Show(string.Format(_dataDataRestore.LanguageService.GetString("Common.Message.NotConnect"), "Android", "Android"), _dataDataRestore.LanguageService.GetString("Common.Message.Info"), MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
             _hyde = false;
         }

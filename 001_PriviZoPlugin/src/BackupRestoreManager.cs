@@ -44,7 +44,7 @@ namespace PriviZo.Plugin
         {
             get
             {
-                string defaultBackupFolder = Path.Combine(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "91 Mobile\\Android\\Backup"), Common.GetLegalWinName(plugin.Android.DeviceName));
+                string defaultBackupFolder = BackupRemindForm.PhoneBackupFolder(plugin);
                 return defaultBackupFolder;
             }
         }

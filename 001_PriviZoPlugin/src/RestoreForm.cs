@@ -272,7 +272,7 @@ namespace PriviZo.Plugin
 
                             if ((kind & RestoreKind.CrossVersion) == RestoreKind.CrossVersion)
                             {
-                                support += dataRestore.LanguageService.GetString("Backup.Label.CrossVersion ");
+                                support += dataRestore.LanguageService.GetString("Backup.Label.CrossVersion");
                             }
 
                             if (!String.IsNullOrEmpty(support))

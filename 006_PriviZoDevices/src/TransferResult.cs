@@ -5,6 +5,7 @@ namespace PriviZo.Devices
         /// <summary>
         /// Transfering means the operation has not finished yet.
         /// </summary>
-        Success = 0, Fail = 1, Cancel = 2, Transfering = 3, Unknown=4
+        Success = 0, Fail = 1, Cancel = 2, Transfering = 3, Unknown=4,
+        Successful = Success, OK = Success, DownloadError = Fail
     }
 }

@@ -216,17 +216,27 @@ namespace valtaTia
             return file == null ? null : new Icon(file);
         }
 
+        /// <summary>
+        /// The size the skin gives the named form (setting FormSize.name), or Size.Empty.
+        /// </summary>
         public Size GetFormSize(string key)
         {
-            int[] size = Numbers("FormSize." + key) ?? Numbers("FormSize");
-            return size == null ? Size.Empty : new Size(size[0], size[1]);
+            return ToSize(Numbers("FormSize." + key));
         }
 
         public Size GetDefaultFormSize()
         {
-            return GetFormSize("");
+            return ToSize(Numbers("FormSize"));
         }
 
+        private static Size ToSize(int[] size)
+        {
+            return size == null ? Size.Empty : new Size(size[0], size[1]);
+        }
+
+        /// <summary>
+        /// The work area the skin gives the named form (setting WorkArea.name), or the default one.
+        /// </summary>
         public Rectangle GetWorkArea(string key)
         {
             int[] area = Numbers("WorkArea." + key) ?? Numbers("WorkArea");
