@@ -18,6 +18,11 @@ namespace Tests
         public static readonly string PhoneFolder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "phone-test");
         public readonly MainForm Form;
 
+        /// <summary>
+        /// The test phone's backup folder (serial TEST0001), under Personal as the plug-in keeps it.
+        /// </summary>
+        public static readonly string BackupRoot = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), @"91 Mobile\Android\Backup\TEST0001");
+
         public Host()
         {
             if (Directory.Exists(PhoneFolder))
@@ -25,6 +30,10 @@ namespace Tests
                 Directory.Delete(PhoneFolder, true);
             }
             Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "phone-sample"), PhoneFolder);
+            if (Directory.Exists(BackupRoot))
+            {
+                Directory.Delete(BackupRoot, true);
+            }
             Form = new MainForm();
             Form.Show();
             Application.DoEvents();
@@ -104,6 +113,30 @@ namespace Tests
                 timer.Stop();
             }
             return shown;
+        }
+
+        /// <summary>
+        /// Runs the action once on the first form of type T that opens, while the test waits in a
+        /// dialog of its own.
+        /// </summary>
+        public static void WhenOpen<T>(Action<T> action) where T : Form
+        {
+            Timer timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                if (form != null)
+                {
+                    timer.Stop();
+                    action(form);
+                }
+            };
+            timer.Start();
+        }
+
+        public static void Call(object owner, string method, params object[] args)
+        {
+            owner.GetType().GetMethod(method, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance, null, args.Select(a => a.GetType()).ToArray(), null).Invoke(owner, args);
         }
 
         public static T Field<T>(object owner, string name)

@@ -134,7 +134,7 @@ namespace PriviZo.Plugin
         /// </summary>
         public RestoreGroup RestoreType
         {
-            get { return RestoreGroup.OtherFile; }
+            get { return RestoreGroup.Custom; }
         }
 
         /// <summary>

@@ -20,7 +20,7 @@ namespace PriviZo.Plugin
         public CustomerFileBackupRestoreItem(AndroidDataRestore plugin, List<String> files)
         {
             this.plugin = plugin;
-            this.files = files;
+            this.files = files ?? new List<String>();
             this.mappings = new List<CustomerFileMapping>();
         }
         #region IBackupRestoreItem 成员

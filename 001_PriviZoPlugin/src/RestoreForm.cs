@@ -246,9 +246,9 @@ namespace PriviZo.Plugin
                         // supports on the current platform, are left out of the list.
                         if (item.ExcuSuccess && RestoreSupport(item))
                         {
-                            if (item.Group == RestoreGroup.Other)
+                            if (item.Group == RestoreGroup.Custom)
                             {
-                                // For the Other group, the label is the first detail's device
+                                // For a custom folder, the label is the first detail's device
                                 // path, or empty when the item has no details.
                                 temp = item.ItemDetails.Count > 0 ? item.ItemDetails[0].MobilePath : String.Empty;
                             }
@@ -280,9 +280,7 @@ namespace PriviZo.Plugin
                                 listItem.SubItems.Add(support.TrimEnd('、'));
                             }
 
-                            // The list group is looked up by the enum's name, so that name has to
-                            // match one of the group keys added in DoInitControls.
-                            listItem.Group = lvwDefault.Groups[item.Group.ToString()];
+                            listItem.Group = lvwDefault.Groups[GroupKey(item.Group)];
                             // Setting Checked raises ItemChecked, which copies the state into the
                             // item's IsCheck. That handler expects every list item's Tag to be a
                             // RestoreItem.
@@ -599,6 +597,24 @@ namespace PriviZo.Plugin
                     }
 
                 }
+            }
+        }
+
+        /// <summary>
+        /// The key of the list group, added in DoInitControls, that shows an item of the group.
+        /// </summary>
+        private static string GroupKey(RestoreGroup group)
+        {
+            switch (group)
+            {
+                case RestoreGroup.Sys:
+                    return "System";
+                case RestoreGroup.Third:
+                    return "Third";
+                case RestoreGroup.Custom:
+                    return "Custom";
+                default:
+                    return "Other";
             }
         }
 

@@ -16,9 +16,9 @@ namespace valtaTia
     /// The suite's main window and the host of its plug-ins. At start it makes sure the suite's
     /// folders exist, reads the devices and plug-ins from its configuration, creates each plug-in
     /// with itself as the application and shows a button for each entry point. It offers the
-    /// plug-ins its services (language, phone, plug-ins) and is their skin.
+    /// plug-ins its services (language, phone, plug-ins, backup items) and is their skin.
     /// </summary>
-    public class MainForm : Form, IApplication, IResource, ILanguageService, IDeviceService, IPluginService
+    public class MainForm : Form, IApplication, IResource, ILanguageService, IDeviceService, IPluginService, IBackupRestoreService
     {
         /// <summary>
         /// A configured entry point as the plug-in sees it.
@@ -45,6 +45,7 @@ namespace valtaTia
         private AndroidInterface device;
         private AppDeviceConfig deviceConfig;
         private readonly List<PluginBase> plugins = new List<PluginBase>();
+        private readonly List<IBackupRestoreItem> backupItems = new List<IBackupRestoreItem>();
 
         public event EventHandler<AppExitEventArgs> BeginExit;
 
@@ -127,6 +128,7 @@ namespace valtaTia
                     continue;
                 }
                 plugins.Add(plugin);
+                this.AddBackupItems(plugin);
                 foreach (PluginEntry entry in entries)
                 {
                     string text = Language.GetString(entry.Entry.Name);
@@ -163,6 +165,48 @@ namespace valtaTia
         public IPlugin[] GetAllPlugin()
         {
             return plugins.ToArray();
+        }
+        #endregion
+
+        #region IBackupRestoreService: the backup items of the loaded plug-ins
+        /// <summary>
+        /// Each backup item class in a plug-in's assembly is created for that plug-in.
+        /// </summary>
+        private void AddBackupItems(PluginBase plugin)
+        {
+            foreach (Type type in plugin.GetType().Assembly.GetTypes())
+            {
+                if (typeof(IBackupRestoreItem).IsAssignableFrom(type) && !type.IsAbstract
+                    && type.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, new[] { plugin.GetType() }, null) != null)
+                {
+                    backupItems.Add((IBackupRestoreItem)Activator.CreateInstance(type, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, new object[] { plugin }, null));
+                }
+            }
+        }
+
+        public List<IBackupRestoreItem> LoadBackupRestoreItems(BackupRestoreType type)
+        {
+            return backupItems.Where(item => item.Support(null, type)).OrderBy(item => item.BackupIndex).ToList();
+        }
+
+        public IRestoreInfo LoadRestoreInfo(string file)
+        {
+            try
+            {
+                using (FileStream stream = File.OpenRead(file))
+                {
+                    return new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter().Deserialize(stream) as IRestoreInfo;
+                }
+            }
+            catch (Exception)
+            {
+                return null;
+            }
+        }
+
+        public IBackupRestoreItem GetBackupRestoreItem(string key)
+        {
+            return backupItems.FirstOrDefault(item => item.GetKey(BackupRestoreType.Backup) == key || item.Name == key);
         }
         #endregion
 
