@@ -59,7 +59,9 @@ namespace PriviZo.Plugin
         
         //裁剪区域
         public Rectangle RectCut
-        { get; }
+        {
+            get { return Rectangle.FromLTRB(Math.Min(cutX1, cutX2), Math.Min(cutY1, cutY2), Math.Max(cutX1, cutX2), Math.Max(cutY1, cutY2)); }
+        }
 
         //设置鼠标在裁剪区域状态
         LocatesState locateState = LocatesState.None;
@@ -114,6 +116,7 @@ namespace PriviZo.Plugin
         public Image ImgOrigin
         {
             get { return imgOrigin; }
+            set { imgOrigin = value; FitSize(); }
         }
 
         Image imgShow;

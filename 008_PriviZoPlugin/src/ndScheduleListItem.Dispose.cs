@@ -1,0 +1,10 @@
+namespace PriviZo.Plugin
+{
+    public partial class ndScheduleListItem
+    {
+        public void Dispose()
+        {
+            m_font.Dispose();
+        }
+    }
+}
