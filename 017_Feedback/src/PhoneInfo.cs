@@ -133,9 +133,9 @@ namespace Feedback
     #region Android信息
 
     /// <summary>
-    /// Not marked serializable, so BinaryFormatter rejects it and Common.Serialize returns false
-    /// for it.
+    /// Serializable like the other phone records, so Common.Serialize can keep it.
     /// </summary>
+    [Serializable]
     public class AndroidPhoneInfo : PhoneInfoBase
     {
         /// <summary>

@@ -39,6 +39,12 @@ namespace FeedbackService
 
                 return m_link;
             }
+            // A link string of the caller's own replaces the built-in one.
+            set
+            {
+                m_link = value;
+                isDecode = true;
+            }
         }
 
         public static string BDUrl

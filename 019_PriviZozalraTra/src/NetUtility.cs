@@ -37,6 +37,12 @@ namespace PriviZo.zalraTra
                 }
                 return m_link;
             }
+            // A link string of the caller's own replaces the built-in one.
+            set
+            {
+                m_link = value;
+                isDecode = true;
+            }
         }
 
         /// <summary>
