@@ -147,9 +147,8 @@ namespace PriviZo.zalraTra
         /// <param name="timeout">网络请求超时时间，单位秒</param>
         public void Download(string url, string savePath, bool isAcceptRanges, int timeout)
         {
-            // The timeout argument is not passed on; this overload always forwards 30 seconds and
-            // a 1024-byte buffer.
-            Download(url, savePath, isAcceptRanges, 30, 1024);
+            // A 1024-byte buffer.
+            Download(url, savePath, isAcceptRanges, timeout, 1024);
         }
 
         /// <summary>
