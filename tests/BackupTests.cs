@@ -54,7 +54,7 @@ namespace Tests
                 string folder = BackUp(host, "before the trip");
                 RestoreInfo info = Common.Deserialize<RestoreInfo>(Path.Combine(folder, "Restore.Info"));
                 Assert.Equal("before the trip", info.Memo);
-                Assert.Equal(new[] { "AlarmClock", "Custom" }, info.RestoreItems.Select(i => i.Name));
+                Assert.Equal(new[] { "AddressBook2", "AlarmClock", "Custom" }, info.RestoreItems.Select(i => i.Name));
                 Assert.All(info.RestoreItems, i => Assert.True(i.ExcuSuccess));
                 Assert.True(File.Exists(Path.Combine(Path.Combine(folder, "AlarmClock"), "AlarmClock.dat")));
                 Assert.Equal(File.ReadAllText(PhoneNote), File.ReadAllText(Path.Combine(Path.Combine(Path.Combine(folder, "Custom"), "DCIM"), "note.txt")));
@@ -74,18 +74,23 @@ namespace Tests
                 AlarmProvider provider = Alarms(host);
                 provider.DeleteAlarm(provider.Alarms.First());
                 File.Delete(PhoneNote);
+                string contacts = Path.Combine(Path.Combine(Host.PhoneFolder, "tables"), "data.txt");
+                File.WriteAllLines(contacts, File.ReadAllLines(contacts).Where(line => !line.Split('\t')[1].Equals("4")).ToArray());
 
                 ((Button)host.Find("Restore.Text")).PerformClick();
                 Application.DoEvents();
                 RestoreForm form = Application.OpenForms.OfType<RestoreForm>().Single();
                 Assert.Equal("weekly", Host.Field<TextBox>(form, "txtMemo").Text);
                 ListView items = Host.Field<ListView>(form, "lvwDefault");
-                Assert.Equal(new[] { "Alarm", "/sdcard/DCIM" }, items.Items.Cast<ListViewItem>().Select(i => i.Text));
-                Assert.Equal("Custom", items.Items[1].Group.Name);
+                Assert.Equal(new[] { "Contacts", "Alarm", "/sdcard/DCIM" }, items.Items.Cast<ListViewItem>().Select(i => i.Text));
+                Assert.Equal("Custom", items.Items[2].Group.Name);
                 Host.Click(Host.Field<Control>(form, "btn_Ok"));
 
                 Assert.Equal(2, Alarms(host).Alarms.Count());
                 Assert.True(File.Exists(PhoneNote));
+                string[] rows = File.ReadAllLines(contacts);
+                Assert.Single(rows, line => line.Contains("Alan Turing"));
+                Assert.Single(rows, line => line.Contains("Ada Lovelace"));
                 form.Close();
             }
         }

@@ -8,9 +8,25 @@ using Feedback;
 using FeedbackService;
 using StandIn;
 using Xunit;
+using Xunit.Abstractions;
+using System.Collections.Generic;
+
+[assembly: TestCollectionOrderer("Tests.ServiceClientsLast", "Tests")]
 
 namespace Tests
 {
+    /// <summary>
+    /// Under Mono, the first read of a proxy's settings leaves this test process's configuration
+    /// unreadable for the host's sections, so the service client tests run after all others.
+    /// </summary>
+    public class ServiceClientsLast : ITestCollectionOrderer
+    {
+        public IEnumerable<ITestCollection> OrderTestCollections(IEnumerable<ITestCollection> collections)
+        {
+            return collections.OrderBy(c => c.DisplayName.Contains("ServiceClientTests") ? 1 : 0).ThenBy(c => c.DisplayName);
+        }
+    }
+
     /// <summary>
     /// The stand-in web services on the port the tests' settings name, over a fresh data folder.
     /// </summary>

@@ -7,7 +7,8 @@ namespace PriviZo.Devices
     /// </summary>
     public enum BusinessType
     {
-        Alarm = 1
+        Alarm = 1,
+        Contacts = 2
     }
 
     public class NotifyEventArgs : EventArgs

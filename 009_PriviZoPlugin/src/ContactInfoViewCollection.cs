@@ -26,5 +26,13 @@ namespace PriviZo.Plugin
         {
             get { return contactKindView; }
         }
+
+        /// <summary>
+        /// A row added to the kind goes on the kind's card.
+        /// </summary>
+        protected override void DoAdd(ContactInfoView item)
+        {
+            item.Attach(contactKindView);
+        }
     }
 }

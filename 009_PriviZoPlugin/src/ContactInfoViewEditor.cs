@@ -197,6 +197,13 @@ namespace PriviZo.Plugin
                 public override object GetValue(object component) {
                     return this.value;
                 }
+
+                /// <summary>
+                /// The value edited stands for the whole selection.
+                /// </summary>
+                public override void SetValue(object component, object value) {
+                    this.value = value;
+                }
                 public override void ResetValue(object component) {}
                 public override bool ShouldSerializeValue(object component) {
                     return false;

@@ -27,5 +27,15 @@ namespace PriviZo.Plugin
             // The owning view is fixed at construction and exposed read-only.
             conView = view;
         }
+
+        /// <summary>
+        /// A kind added to the collection goes on the card.
+        /// </summary>
+        protected override void DoAdd(ContactKindView item)
+        {
+            item.ContactView = conView;
+            conView.Controls.Add(item);
+            conView.PerformLayout();
+        }
     }
 }

@@ -73,6 +73,7 @@ namespace PriviZo.Plugin
         public bool IsModifPhoto
         {
             get { return isModif; }
+            set { isModif = value; }
         }
 
         /// <summary>

@@ -61,9 +61,8 @@ namespace PriviZo.Plugin
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
         public string Key
         {
-            // There is no setter, so the key is assigned only from inside the class or its partial
-            // parts.
             get { return _key; }
+            set { _key = value; }
         }
 
         /// <summary>

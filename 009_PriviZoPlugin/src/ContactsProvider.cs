@@ -4,9 +4,6 @@ using System.Data;
 using System.Windows.Forms;
 using System.Text.RegularExpressions;
 using System.ComponentModel;
-using com.calendar.vcard;
-using PriviZo.ExchangePlugin;
-using PriviZo.Android;
 
 namespace PriviZo.Plugin
 {

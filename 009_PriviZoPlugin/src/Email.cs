@@ -1,5 +1,4 @@
 using System;
-using ndFramework;
 
 using PriviZo.Plugin;
 

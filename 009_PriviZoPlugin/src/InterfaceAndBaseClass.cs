@@ -1,7 +1,5 @@
 using System;
 
-using PriviZo.DI;
-using PriviZo.Utility;
 
 using System.ComponentModel;
 

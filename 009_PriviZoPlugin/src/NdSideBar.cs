@@ -27,15 +27,15 @@ namespace PriviZo.Plugin
         public int Width { get { return mWidth; } }
 
         [DefaultValue(null)]
-        public Image Image { get { return mImage; } }
+        public Image Image { get { return mImage; } set { mImage = value; } }
 
         private Image mImage = null;
 
-        public string Text { get { return mText; } }
+        public string Text { get { return mText; } set { mText = value; } }
 
         private string mText = null;
 
-        public Font Font { get { return mFont; } }
+        public Font Font { get { return mFont; } set { mFont = value; } }
 
         private Font mFont = null;
 

@@ -3,7 +3,7 @@ using System.Windows.Forms;
 
 namespace PriviZo.Plugin
 {
-    class NdToolStripRender : ToolStripRenderer
+    partial class NdToolStripRender : ToolStripRenderer
     {
         private NdContextMenuStrip mToolStrip;
 

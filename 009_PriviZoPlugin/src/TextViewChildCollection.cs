@@ -31,6 +31,15 @@ namespace PriviZo.Plugin
         {
             get { return view; }
         }
+
+        /// <summary>
+        /// A child's text box goes on its row.
+        /// </summary>
+        protected override void DoAdd(TextViewChildInfo item)
+        {
+            item.Parent = this;
+            view.AddChildBox(item.TextBox);
+        }
        #endregion
 
         #region 变量

@@ -1,0 +1,200 @@
+extern alias Contacts;
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using FolkerKinzel.VCards;
+using PriviZo.Framework;
+using Xunit;
+using ContactsProvider = Contacts::PriviZo.Plugin.ContactsProvider;
+using ContactInfo = Contacts::PriviZo.Plugin.ContactInfo;
+using Email = Contacts::PriviZo.Plugin.Email;
+using PhoneInfo = Contacts::PriviZo.Plugin.PhoneInfo;
+
+namespace Tests
+{
+    public class ContactsTests
+    {
+        private static ContactsProvider Provider(Host host)
+        {
+            return new ContactsProvider(host.Plugin("AddressBook2"));
+        }
+
+        private static List<ContactInfo> Load(Host host)
+        {
+            ContactsProvider provider = Provider(host);
+            bool done = false;
+            provider.LoadBasicInfoCompleted += (s, e) => done = true;
+            provider.LoadBasicInfoAsync();
+            Wait(() => done);
+            return provider.Contacts;
+        }
+
+        private static void Wait(Func<bool> done)
+        {
+            DateTime end = DateTime.Now.AddSeconds(20);
+            while (!done() && DateTime.Now < end)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(10);
+            }
+            Assert.True(done());
+        }
+
+        private static RunWorkerCompletedEventArgs Import(Host host, string file)
+        {
+            ContactsProvider provider = Provider(host);
+            RunWorkerCompletedEventArgs result = null;
+            provider.ImportCompleted += (s, e) => result = e;
+            provider.ImportAsync(null, new[] { file });
+            Wait(() => result != null);
+            return result;
+        }
+
+        [Fact]
+        public void Load_GivesThePhonesContactsWithTheirPhonesAndEmails()
+        {
+            using (Host host = new Host())
+            {
+                List<ContactInfo> contacts = Load(host);
+                Assert.Equal(new[] { "Ada Lovelace", "Alan Turing", "Grace Hopper" }, contacts.Select(c => c.ContactName.DisplayName));
+                Assert.Equal("+44 20 7946 0001", contacts[0].Phones[0].Number);
+                Assert.Equal("alan@example.org", contacts[1].Emails.Cast<Email>().Single().EmailAddress);
+                Assert.Empty(contacts[2].Emails.Cast<Email>());
+                Assert.Equal("Compiler pioneer", contacts[2].Notes[0].Data);
+            }
+        }
+
+        [Fact]
+        public void Export_WritesAVcfThatAnotherReaderReadsBack()
+        {
+            using (Host host = new Host())
+            {
+                ContactsProvider provider = Provider(host);
+                List<ContactInfo> contacts = Load(host);
+                string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".vcf");
+                RunWorkerCompletedEventArgs result = null;
+                provider.ExportCompleted += (s, e) => result = e;
+                provider.ExportAsync(null, contacts, file);
+                Wait(() => result != null);
+                Assert.Equal(3, result.Result);
+
+                var cards = Vcf.Load(file);
+                Assert.Equal(new[] { "Ada Lovelace", "Alan Turing", "Grace Hopper" }, cards.Select(c => c.DisplayNames.First().Value));
+                Assert.Equal("+44 20 7946 0002", cards[1].Phones.First().Value);
+                Assert.Equal("ada@example.org", cards[0].EMails.First().Value);
+                Assert.Equal("Hopper", cards[2].NameViews.First().Value.Surnames.First());
+            }
+        }
+
+        [Fact]
+        public void Import_AddsTheCardsContactsOnceAndAnEmptyFileNothing()
+        {
+            using (Host host = new Host())
+            {
+                string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".vcf");
+                File.WriteAllText(file, "BEGIN:VCARD\r\nVERSION:2.1\r\nN:Curie;Marie\r\nFN:Marie Curie\r\nTEL;CELL:+33 1 0000\r\n"
+                    + "NOTE;ENCODING=QUOTED-PRINTABLE:Nobel =\r\nprize\r\nEND:VCARD\r\nBEGIN:VCARD\r\nVERSION:3.0\r\nN:Noether;Emmy;;;\r\n"
+                    + "FN:Emmy Noether\r\nEMAIL;TYPE=INTERNET:emmy@example.org\r\nEND:VCARD\r\n");
+                Assert.Equal(2, Import(host, file).Result);
+                Assert.Equal(0, Import(host, file).Result);
+
+                List<ContactInfo> contacts = Load(host);
+                Assert.Equal(5, contacts.Count);
+                ContactInfo marie = contacts.Single(c => c.ContactName.DisplayName == "Marie Curie");
+                Assert.Equal("+33 1 0000", marie.Phones[0].Number);
+                Assert.Equal("Nobel prize", marie.Notes[0].Data);
+                Assert.Equal("Noether", contacts.Single(c => c.ContactName.DisplayName == "Emmy Noether").ContactName.FamilyName);
+
+                string empty = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".vcf");
+                File.WriteAllText(empty, "");
+                Assert.Equal(0, Import(host, empty).Result);
+                Assert.Equal(5, Load(host).Count);
+            }
+        }
+
+        [Fact]
+        public void Delete_RemovesTheContactFromThePhone()
+        {
+            using (Host host = new Host())
+            {
+                ContactsProvider provider = Provider(host);
+                List<ContactInfo> contacts = Load(host);
+                bool done = false;
+                provider.DeleteCompleted += (s, e) => done = true;
+                provider.DeleteAsync(new List<ContactInfo> { contacts[1] });
+                Wait(() => done);
+                Assert.Equal(new[] { "Ada Lovelace", "Grace Hopper" }, Load(host).Select(c => c.ContactName.DisplayName));
+                Assert.DoesNotContain("alan@example.org", File.ReadAllText(Path.Combine(Path.Combine(Host.PhoneFolder, "tables"), "data.txt")));
+            }
+        }
+
+        [Fact]
+        public void OutlookImport_SaysThereIsNoDesktopMailProgram()
+        {
+            using (Host host = new Host())
+            {
+                ContactsProvider provider = Provider(host);
+                RunWorkerCompletedEventArgs result = null;
+                provider.ImportCompleted += (s, e) => result = e;
+                provider.ImportFromOutLookAsync(null);
+                Wait(() => result != null);
+                Assert.IsType<NotSupportedException>(result.Error);
+            }
+        }
+    }
+}
+
+namespace Tests
+{
+    using System.Drawing;
+    using System.Reflection;
+    using ContactView = Contacts::PriviZo.Plugin.ContactView;
+    using ContactKindView = Contacts::PriviZo.Plugin.ContactKindView;
+    using TextInfoView = Contacts::PriviZo.Plugin.TextInfoView;
+    using TextViewChildInfo = Contacts::PriviZo.Plugin.TextViewChildInfo;
+
+    public class ContactCardTests
+    {
+        private static void Click(Control control, Point at)
+        {
+            typeof(Control).GetMethod("OnMouseClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(control, new object[] { new MouseEventArgs(MouseButtons.Left, 1, at.X, at.Y, 0) });
+        }
+
+        [Fact]
+        public void Card_LaysItsKindsAndRowsOutAndRaisesTheirEvents()
+        {
+            using (Form form = new Form { ClientSize = new Size(360, 300) })
+            {
+                ContactView card = new ContactView { Dock = DockStyle.Fill };
+                form.Controls.Add(card);
+                ContactKindView phones = new ContactKindView("Phones");
+                card.ContactKindViews.Add(phones);
+                TextInfoView mobile = new TextInfoView("Mobile");
+                TextViewChildInfo number = new TextViewChildInfo();
+                mobile.Childs.Add(number);
+                phones.InfoViews.Add(mobile);
+                form.Show();
+                card.PerformLayout();
+                Application.DoEvents();
+
+                Assert.Same(card, mobile.Parent);
+                Assert.True(mobile.Top > phones.Top);
+                Assert.Same(mobile, number.TextBox.Parent);
+                Assert.True(number.TextBox.Left >= mobile.LabelWidth);
+
+                int added = 0, removed = 0;
+                phones.AddItemEvent += (s, e) => added++;
+                mobile.ItemRemoveEvent += (s, e) => removed++;
+                Click(phones, new Point(phones.Width - 10, phones.Height / 2));
+                Click(mobile, new Point(mobile.Width - 5, mobile.Height / 2));
+                Click(mobile, new Point(5, 5));
+                Assert.Equal(1, added);
+                Assert.Equal(1, removed);
+            }
+        }
+    }
+}
