@@ -25,6 +25,7 @@ namespace Tests
 
         public Host()
         {
+            RestoreConfiguration();
             if (Directory.Exists(PhoneFolder))
             {
                 Directory.Delete(PhoneFolder, true);
@@ -37,6 +38,19 @@ namespace Tests
             Form = new MainForm();
             Form.Show();
             Application.DoEvents();
+        }
+
+        /// <summary>
+        /// Under Mono, the first SOAP proxy of a process hands its configuration to System.Web's,
+        /// which does not read this test's App.config; the host needs the client's back.
+        /// </summary>
+        private static void RestoreConfiguration()
+        {
+            System.Reflection.FieldInfo field = typeof(System.Configuration.ConfigurationManager).GetField("configSystem", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
+            if (field != null && field.GetValue(null).GetType().Name != "ClientConfigurationSystem")
+            {
+                field.SetValue(null, Activator.CreateInstance(field.FieldType.Assembly.GetType("System.Configuration.ClientConfigurationSystem"), true));
+            }
         }
 
         private static void Copy(string from, string to)
@@ -73,17 +87,18 @@ namespace Tests
         }
 
         /// <summary>
-        /// Runs the action while closing every message box that comes up; returns how many did.
+        /// Runs the action while answering every message box that comes up, closing it where it has
+        /// no button for the answer; returns how many came up.
         /// </summary>
-        public static int AnsweringMessageBoxes(Action action)
+        public static int AnsweringMessageBoxes(DialogResult answer, Action action)
         {
-            return AnsweringMessageBoxes(DialogResult.None, action);
+            return AnsweringMessageBoxes(action, answer);
         }
 
         /// <summary>
-        /// As above, clicking the message box's button with the given answer where it has one.
+        /// As above, with the first of the given answers that the message box has.
         /// </summary>
-        public static int AnsweringMessageBoxes(DialogResult answer, Action action)
+        public static int AnsweringMessageBoxes(Action action, params DialogResult[] answers)
         {
             int shown = 0;
             Timer timer = new Timer { Interval = 100 };
@@ -92,7 +107,7 @@ namespace Tests
                 foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name.Contains("MessageBox")).ToList())
                 {
                     shown++;
-                    Button button = box.Controls.OfType<Button>().FirstOrDefault(b => b.DialogResult == answer || b.Text.Replace("&", "") == answer.ToString());
+                    Button button = box.Controls.OfType<Button>().FirstOrDefault(b => answers.Contains(b.DialogResult) || answers.Any(a => b.Text.Replace("&", "") == a.ToString()));
                     if (button != null)
                     {
                         button.PerformClick();

@@ -8,25 +8,9 @@ using Feedback;
 using FeedbackService;
 using StandIn;
 using Xunit;
-using Xunit.Abstractions;
-using System.Collections.Generic;
-
-[assembly: TestCollectionOrderer("Tests.ServiceClientsLast", "Tests")]
 
 namespace Tests
 {
-    /// <summary>
-    /// Under Mono, the first read of a proxy's settings leaves this test process's configuration
-    /// unreadable for the host's sections, so the service client tests run after all others.
-    /// </summary>
-    public class ServiceClientsLast : ITestCollectionOrderer
-    {
-        public IEnumerable<ITestCollection> OrderTestCollections(IEnumerable<ITestCollection> collections)
-        {
-            return collections.OrderBy(c => c.DisplayName.Contains("ServiceClientTests") ? 1 : 0).ThenBy(c => c.DisplayName);
-        }
-    }
-
     /// <summary>
     /// The stand-in web services on the port the tests' settings name, over a fresh data folder.
     /// </summary>
@@ -44,6 +28,13 @@ namespace Tests
             FeedbackService.Properties.Settings.Default["FeedbackService_com_91_gm_service_MonbileQuestionService"] = Server.BaseUrl + "/MonbileQuestionService.asmx";
             NetUtility.LinkInfos = "BaseUrl=http://127.0.0.1:" + Port + "&Domain=127.0.0.1";
             PriviZo.zalraTra.NetUtility.LinkInfos = NetUtility.LinkInfos;
+            // What valtaTia.exe's configuration sets: the backup site and its service.
+            Server.BackupSignKey = "ENCRYPT_KEY_PLACEHOLDER";
+            PriviZo.zalraTra.WebUrl.webUrl = Server.BaseUrl + "/List.aspx?MobileKey={0}&platform={1}";
+            PriviZo.zalraTra.WebUrl.backupUrl = Server.BaseUrl + "/Backup.aspx?";
+            PriviZo.zalraTra.WebUrl.backupUrlKey = Server.BaseUrl + "/Backup.aspx?MobileKey={0}&platform={1}";
+            Type settings = typeof(PriviZo.Plugin.WebBackupForm).Assembly.GetType("PriviZo.Plugin.Properties.Settings");
+            ((System.Configuration.SettingsBase)settings.GetProperty("Default").GetValue(null))["DataRestore_webBackup_ResBackupService"] = Server.BaseUrl + "/ResBackupService.asmx";
         }
 
         public string[] Questions()

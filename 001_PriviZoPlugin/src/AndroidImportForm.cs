@@ -647,6 +647,14 @@ namespace PriviZo.Plugin
 					break;
 			}
 		}
+		/// <summary>
+		/// A web backup's folder name without its "Item" prefix.
+		/// </summary>
+		private static string WithoutItem(string name)
+		{
+			return name.StartsWith("Item") ? name.Substring(4) : name;
+		}
+
 		private void InitSyncManager()
 		{
 			try
@@ -678,11 +686,10 @@ namespace PriviZo.Plugin
                     foreach (string directory in directories)
                     {
                         // Strips the leading "Item" prefix from each backup subfolder so folder
-                        // names match the cases below. TrimStart removes any leading run of the
-                        // characters I, t, e, m, not the exact word.
-                        string newName = Path.GetDirectoryName(directory) + "\\" + Path.GetFileName(directory).TrimStart("Item".ToCharArray());
+                        // names match the cases below.
+                        string newName = Path.GetDirectoryName(directory) + "\\" + WithoutItem(Path.GetFileName(directory));
                         // Any failure during renaming is swallowed, and the folders are read again
-                        // below, so names that were not renamed still go through the same trim.
+                        // below, so names that were not renamed still lose the prefix there.
                         Directory.Move(directory, newName);
                     }
                 }
@@ -693,9 +700,9 @@ namespace PriviZo.Plugin
                 string[] directoryArr = Directory.GetDirectories(this.tmpFolder);
                 foreach (string directory in directoryArr)
                 {
-                    // Trimming again covers folders whose move failed; "ItemSMS" and "SMS" both
+                    // Stripping again covers folders whose move failed; "ItemSMS" and "SMS" both
                     // become "SMS".
-                    string tempName = Path.GetFileName(directory).TrimStart("Item".ToCharArray());
+                    string tempName = WithoutItem(Path.GetFileName(directory));
                     switch (tempName)
                     {
                         case "Contact":

@@ -702,7 +702,7 @@ namespace PriviZo.Plugin
 
         private void LoadBackupInfo()
         {
-            string folder = Path.Combine(Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal), "91 Mobile\\Android\\Backup"), this.adb.Serial);
+            string folder = BackupRemindForm.PhoneBackupFolder(dataWebBackup);
             if (!Directory.Exists(folder))
             {
                 Directory.CreateDirectory(folder);

@@ -9,7 +9,8 @@ namespace PriviZo.Plugin
 {
     /// <summary>
     /// The contacts plug-in: the backup module AddressBook2, which backs the phone's contacts up to
-    /// a vCard file and restores them from the vCard files of its folder.
+    /// a vCard file and restores them from the vCard files of its folder. The folder is named
+    /// Contact, as the import of a folder of exported data expects it.
     /// </summary>
     public class AddressBook : PluginBase, IRestore
     {
@@ -92,7 +93,7 @@ namespace PriviZo.Plugin
 
         private static string Folder(RestoreItem item)
         {
-            return Path.Combine(item.Owner.BackupFolder, item.Name);
+            return Path.Combine(item.Owner.BackupFolder, "Contact");
         }
 
         /// <summary>

@@ -6,6 +6,14 @@ namespace PriviZo.zalraTra
 {
     public class WebUrl
     {
+        /// <summary>
+        /// The backup site's addresses come from the setting of that name, else the built-in one.
+        /// </summary>
+        private static string Setting(string key, string builtIn)
+        {
+            return System.Configuration.ConfigurationManager.AppSettings[key] ?? builtIn;
+        }
+
         public static string App_PostUrl =
             "http://pc.appstore.example/soft/all/checkupdate_result.aspx?net=mini&app=soft&controller={0}&action=checkupdate&method=post&cv={1}";
 
@@ -40,9 +48,9 @@ namespace PriviZo.zalraTra
         public static string SearchUrl =
             "http://pc.appstore.example/Novels/Search.aspx?f=-1&k={0}&platform={1}";
 
-        public static string webUrl = "http://backup.appstore.example/List.aspx?MobileKey={0}&platform={1}";
-        public static string backupUrl = "http://backup.appstore.example/Backup.aspx?";
-        public static string backupUrlKey = "http://backup.appstore.example/Backup.aspx?MobileKey={0}&platform={1}";
+        public static string webUrl = Setting("WebUrl.webUrl", "http://backup.appstore.example/List.aspx?MobileKey={0}&platform={1}");
+        public static string backupUrl = Setting("WebUrl.backupUrl", "http://backup.appstore.example/Backup.aspx?");
+        public static string backupUrlKey = Setting("WebUrl.backupUrlKey", "http://backup.appstore.example/Backup.aspx?MobileKey={0}&platform={1}");
 
         public static string SmsSendSuccessToNoticeWeb = 
             "http://pc.appstore.example/Services/Controller.ashx?action=SmsSendSuccess&PrimaryOrderNumber={0}&checksum={1}";

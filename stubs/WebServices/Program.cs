@@ -10,7 +10,7 @@ namespace StandIn
     {
         /// <summary>
         /// WebServicesStandIn.exe [port] [data folder]; the settings Port, DataFolder,
-        /// FeedbackSignKey and SpaceKeys give the rest.
+        /// FeedbackSignKey, SpaceKeys and BackupSignKey give the rest.
         /// </summary>
         public static int Main(string[] args)
         {
@@ -18,6 +18,7 @@ namespace StandIn
             string data = args.Length > 1 ? args[1] : ConfigurationManager.AppSettings["DataFolder"] ?? "standin-data";
             using (Server server = new Server(port, data, ConfigurationManager.AppSettings["FeedbackSignKey"] ?? "", ConfigurationManager.AppSettings["SpaceKeys"] ?? ""))
             {
+                server.BackupSignKey = ConfigurationManager.AppSettings["BackupSignKey"] ?? "";
                 server.Start();
                 Console.WriteLine("Serving http://127.0.0.1:{0}/ from {1}; Enter stops.", port, server.DataFolder);
                 if (Console.IsInputRedirected)

@@ -73,6 +73,11 @@ namespace StandIn
                     SendFile(context, Path.Combine(Path.Combine(DataFolder, "files"), Path.GetFileName(path)));
                     return;
                 }
+                if (path.EndsWith(".aspx", StringComparison.OrdinalIgnoreCase))
+                {
+                    BackupSite(context, Path.GetFileName(path).ToLowerInvariant());
+                    return;
+                }
                 if (path.EndsWith(".asmx", StringComparison.OrdinalIgnoreCase))
                 {
                     string body = new StreamReader(context.Request.InputStream, Encoding.UTF8).ReadToEnd();
@@ -86,6 +91,10 @@ namespace StandIn
                     {
                         Cookie login = context.Request.Cookies["LoginInfo"];
                         result = Space(call, login == null ? null : login.Value);
+                    }
+                    else if (path.EndsWith("/ResBackupService.asmx", StringComparison.OrdinalIgnoreCase))
+                    {
+                        result = BackupService(call);
                     }
                     else
                     {
