@@ -87,9 +87,9 @@ namespace WindowsMobile
         /// <returns></returns>
         public KeyItem GetSubKey(string keyname)
         {
-            if (this.KeyCollection.ContainsKey(keyname))
+            if (this.KeyCollection.ContainsKey(keyname.ToLower()))
             {
-                return this.KeyCollection[keyname];
+                return this.KeyCollection[keyname.ToLower()];
             }
             else
             {
