@@ -279,5 +279,26 @@ namespace Tests
                 command.Timeout = 10000;
             }
         }
+
+        [Fact]
+        public void CalendarTasksCallLogAndPrograms_AreReadAndWritten()
+        {
+            MobileDevice.Fresh();
+            AppointmentCollection calendar = AppointmentCollection.GetInstantiated();
+            calendar.GetAllAppointment(true);
+            Assert.Equal(RecurrenceType.WEEKLY, calendar[2].RecurrencePattern.RecurrenceType);
+            Assert.Equal(OlDaysOfWeek.olMonday, calendar[2].RecurrencePattern.DayOfWeekmask);
+            AppointmentItem party = calendar.NewAppointment();
+            party.Subject = "Party";
+            party.StartDate = new DateTime(2026, 12, 31, 20, 0, 0);
+            party.Save();
+            Assert.Equal(3, party.ItemID);
+            Assert.Equal("Party", AppointmentCollection.GetInstantiated().GetAllAppointment().Last().Subject);
+
+            Assert.Equal("Buy stamps", TaskCollection.GetInstantiated().GetAllTask().Single().Subject);
+            CallLog.Add(new List<CallLogItem> { new CallLogItem { AddressNumber = "+1 555 0100", StartTime = new DateTime(2026, 12, 3, 8, 0, 0), Duration = TimeSpan.FromMinutes(1), CallLogType = CallLogType.Missed } });
+            Assert.Equal(new[] { "+44 20 7946 0001", "+44 20 7946 0004", "+1 555 0100" }, CallLog.GetCallLog().Select(c => c.AddressNumber));
+            Assert.Equal(new[] { "Notes", "Calculator" }, AppDevice.GetApps().Select(a => a.AppName));
+        }
     }
 }

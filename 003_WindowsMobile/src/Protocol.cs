@@ -31,6 +31,15 @@ namespace WindowsMobile
         PowerOFF,
         GetPandaReaderFont,
         SetPandaReaderFont,
+        FindAllAppointment,
+        AppointmentWork,
+        FindAllTask,
+        TaskWork,
+        FindCallLog,
+        CallLogWork,
+        FindApps,
+        GetWallPaper,
+        SetWallPaper,
     }
 
     public enum SMSFunction

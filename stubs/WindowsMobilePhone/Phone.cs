@@ -20,8 +20,10 @@ namespace StandIn
     /// recipients as name|address;..., sender name, sender address, time, body), contacts.txt
     /// (oid, then NAME=value cells by PIMPR_CONTACT name), sim.txt (a first row "capacity", n,
     /// then id, name, address), history.txt (path, offset, chapter, time, comment, bookmarks as
-    /// chapter,offset,name;...), calls.txt, font.txt (13 numbers and the face) and state.txt
-    /// (name, value: theme, backlight, notify, power).
+    /// chapter,offset,name;...), calls.txt, font.txt (13 numbers and the face), state.txt
+    /// (name, value: theme, backlight, notify, power, wallpaper), and the records of the calendar,
+    /// tasks, call log and programs (appointments.txt, tasks.txt, calllog.txt, apps.txt: the
+    /// fields of WindowsMobile's records, the id first).
     /// </summary>
     public class Phone
     {
@@ -232,6 +234,36 @@ namespace StandIn
                     }
                     w.Write(font[13]);
                     break;
+                case Function.FindAllAppointment:
+                case Function.FindAllTask:
+                case Function.FindCallLog:
+                case Function.FindApps:
+                    foreach (string[] row in Rows(RecordTable(function)))
+                    {
+                        ByteWriter cells = new ByteWriter();
+                        foreach (string cell in row)
+                        {
+                            cells.Write(cell);
+                        }
+                        w.Write(cells.Buffer);
+                    }
+                    break;
+                case Function.AppointmentWork:
+                case Function.TaskWork:
+                case Function.CallLogWork:
+                    w.Write(SaveRecords(RecordTable(function), r));
+                    break;
+                case Function.GetWallPaper:
+                    string wallpaper = State("wallpaper", "");
+                    if (wallpaper.Length > 0)
+                    {
+                        w.Write(wallpaper);
+                    }
+                    break;
+                case Function.SetWallPaper:
+                    SetState("wallpaper", r.ReadString());
+                    w.Write(1);
+                    break;
                 case Function.SetPandaReaderFont:
                     Save("font", new[] { Enumerable.Range(0, 13).Select(i => r.ReadInt32().ToString()).Concat(new[] { r.ReadString() }).ToArray() });
                     w.Write(1);
@@ -239,6 +271,54 @@ namespace StandIn
             }
             return w.Buffer;
         }
+
+        #region records
+        private static string RecordTable(Function function)
+        {
+            switch (function)
+            {
+                case Function.FindAllAppointment:
+                case Function.AppointmentWork:
+                    return "appointments";
+                case Function.FindAllTask:
+                case Function.TaskWork:
+                    return "tasks";
+                case Function.FindApps:
+                    return "apps";
+                default:
+                    return "calllog";
+            }
+        }
+
+        /// <summary>
+        /// Keeps each record given (its first field the id: 0 for a new one, else the one it
+        /// replaces); answers the last one's id.
+        /// </summary>
+        private int SaveRecords(string table, ByteReader r)
+        {
+            List<string[]> rows = Rows(table);
+            int id = 0;
+            while (!r.IsEnd)
+            {
+                byte[] record = r.ReadByteArray();
+                ByteReader cells = new ByteReader(ref record);
+                List<string> row = new List<string>();
+                while (!cells.IsEnd)
+                {
+                    row.Add(cells.ReadString());
+                }
+                if (row[0] == "0" || row[0].Length == 0)
+                {
+                    row[0] = NextId(rows).ToString();
+                }
+                rows.RemoveAll(x => x[0] == row[0]);
+                rows.Add(row.ToArray());
+                id = int.Parse(row[0]);
+            }
+            Save(table, rows);
+            return id;
+        }
+        #endregion
 
         #region messages
         private static byte[] Id(string id)
