@@ -44,7 +44,7 @@ namespace Tests
         /// Under Mono, the first SOAP proxy of a process hands its configuration to System.Web's,
         /// which does not read this test's App.config; the host needs the client's back.
         /// </summary>
-        private static void RestoreConfiguration()
+        public static void RestoreConfiguration()
         {
             System.Reflection.FieldInfo field = typeof(System.Configuration.ConfigurationManager).GetField("configSystem", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
             if (field != null && field.GetValue(null).GetType().Name != "ClientConfigurationSystem")
@@ -156,7 +156,12 @@ namespace Tests
 
         public static T Field<T>(object owner, string name)
         {
-            return (T)owner.GetType().GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(owner);
+            Type type = owner.GetType();
+            while (type.GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance) == null)
+            {
+                type = type.BaseType;
+            }
+            return (T)type.GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(owner);
         }
 
         public static void Click(Control control)

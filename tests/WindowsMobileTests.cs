@@ -23,6 +23,7 @@ namespace Tests
 
         public static void Fresh()
         {
+            Host.RestoreConfiguration();
             Directory.CreateDirectory(Folder);
             foreach (string dir in Directory.GetDirectories(Sample))
             {
@@ -41,11 +42,7 @@ namespace Tests
                 make.Start();
                 make.Join();
                 SocketAgent.Instance.StartListen();
-                // What Agent.Check does with the agent beside the program, which here is the test
-                // platform's host: the agent is pushed from the tests' folder and started with
-                // this machine's address.
-                RAPI.Instance.CopyFileToDevice(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, Agent.AgentExeName), @"\" + Agent.AgentExeName, true);
-                Device.Instance.RAPI.CreateProcess(@"\" + Agent.AgentExeName, "127.0.0.1:" + SocketAgent.Instance.Port);
+                Launch();
                 Agent.IsDllCorrect = Agent.IsExeCorrect = true;
                 // The tests' own connections in the agent's place come and go: when one closes,
                 // the agent is not pushed again.
@@ -53,6 +50,17 @@ namespace Tests
                 Wait(() => Connected != null);
                 started = true;
             }
+        }
+
+        /// <summary>
+        /// What Agent.Check does with the agent beside the program, which here is the test
+        /// platform's host: the agent is pushed from the tests' folder and started with this
+        /// machine's address.
+        /// </summary>
+        public static void Launch()
+        {
+            RAPI.Instance.CopyFileToDevice(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, Agent.AgentExeName), @"\" + Agent.AgentExeName, true);
+            Device.Instance.RAPI.CreateProcess(@"\" + Agent.AgentExeName, "127.0.0.1:" + SocketAgent.Instance.Port);
         }
 
         public static ClientSocket Connected
@@ -203,9 +211,10 @@ namespace Tests
             Assert.Equal("A note on the phone.\n", File.ReadAllText(back));
 
             List<FileItem> listed = DirectoryDevice.GetDirectorysAndFiles(@"\My Documents");
-            Assert.Equal(new[] { "big.txt", "note.txt" }, listed.Select(f => f.FileName));
+            Assert.Equal(new[] { "big.txt", "Mobile", "note.txt" }, listed.Select(f => f.FileName));
+            Assert.True(listed[1].IsFolder);
             Assert.Equal(150 * 1024, listed[0].FileSize);
-            Assert.Equal(150 * 1024 + 21, FileHelper.GetSize(@"\My Documents"));
+            Assert.Equal(150 * 1024 + 21 + 6, FileHelper.GetSize(@"\My Documents"));
             Assert.Empty(FileHelper.Delete(new List<string> { @"\My Documents\big.txt" }));
             Assert.False(FileDevice.Exists(@"\My Documents\big.txt"));
         }
@@ -261,17 +270,19 @@ namespace Tests
         }
 
         [Fact]
-        public void Command_GivesNothingForAFrameOverTheReceiveBufferOrNoReplyInTime()
+        public void Command_GivesNothingForAFrameOfNoSizeAndTheLinkGoesOn()
         {
             MobileDevice.Fresh();
             Command command = Device.Instance.Command;
             command.Timeout = 1000;
             try
             {
-                AsAgent((id, request) => request.Length > 4 ? new[] { Frame(id, 1, new byte[1024 * 92 + 1]) } : new byte[0][], () =>
+                // A header whose size no buffer holds, with nothing after it.
+                byte[] tooBig = BitConverter.GetBytes(0).Concat(BitConverter.GetBytes(-1)).ToArray();
+                AsAgent((id, request) => new[] { BitConverter.ToInt32(request, 0) == (int)Function.GetInformation ? tooBig : Frame(id, 1, BitConverter.GetBytes(4)) }, () =>
                 {
                     Assert.Null(command.Invoke(Function.GetInformation, new byte[4]));
-                    Assert.Null(command.Invoke(Function.GetBacklightState, null));
+                    Assert.Equal(BitConverter.GetBytes(4), command.Invoke(Function.GetBacklightState, null));
                 });
             }
             finally

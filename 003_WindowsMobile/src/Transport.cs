@@ -1,5 +1,3 @@
-global using ByteWriter = PriviZo.Devices.ByteWriter;
-global using ByteReader = PriviZo.Devices.ByteReader;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -9,6 +7,20 @@ using System.Threading;
 
 namespace WindowsMobile
 {
+    /// <summary>
+    /// The wire encoding of PriviZo.Devices, under the names this library's callers use.
+    /// </summary>
+    public class ByteWriter : PriviZo.Devices.ByteWriter
+    {
+    }
+
+    public class ByteReader : PriviZo.Devices.ByteReader
+    {
+        public ByteReader(ref byte[] data) : base(ref data)
+        {
+        }
+    }
+
     /// <summary>
     /// The device: reached through the desktop remote API while it is plugged in, and through the
     /// agent's connection once the agent runs on it.
@@ -277,11 +289,11 @@ namespace WindowsCE.CommandHelper
         SetBacklightState = WindowsMobile.Function.SetBacklightState,
     }
 
-    public class ByteWriter : PriviZo.Devices.ByteWriter
+    public class ByteWriter : WindowsMobile.ByteWriter
     {
     }
 
-    public class ByteReader : PriviZo.Devices.ByteReader
+    public class ByteReader : WindowsMobile.ByteReader
     {
         public ByteReader(ref byte[] data) : base(ref data)
         {

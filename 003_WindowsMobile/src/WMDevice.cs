@@ -80,11 +80,11 @@ namespace WindowsMobile
             foreach (ReaderHistoryItem item in addList)
             {
                 writer.Write(item.FileFullPath);
-                writer.Write(item.Chapter);
                 writer.Write(item.Offset);
+                writer.Write(item.Chapter);
                 writer.Write(item.Comment);
-                // Fields go out as path, chapter, offset, comment, time; GetHistory reads offset
-                // before chapter and the time as a string, so the two layouts differ.
+                // Fields go out as path, offset, chapter, comment, time, the position in the
+                // order GetHistory reads it.
                 writer.Write(item.DateTime);
             }
 

@@ -6,7 +6,6 @@ using System.Management;
 using System.Linq;
 using System.Text;
 using WindowsMobile;
-using WindowsMobile.Status;
 
 
 namespace MobileSyncGuide

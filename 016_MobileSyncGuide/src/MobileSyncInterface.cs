@@ -1,5 +1,4 @@
 using System.Xml.Serialization;
-using PDI;
 using System.Windows.Forms;
 using WindowsMobile;
 

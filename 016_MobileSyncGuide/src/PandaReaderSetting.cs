@@ -171,7 +171,11 @@ namespace MobileSyncGuide
                 #region 导入熊猫看书的字体信息
                 if (File.Exists(Path.Combine(tmpFolder.Replace("\\Books", ""), "pandareaderinfo.dat")))
                 {
-                    PandaReaderInfo pandaReaderInfo = Common.Deserialize<PandaReaderInfo>(Path.Combine(tmpFolder.Replace("\\Books", ""), "pandareaderinfo.dat"));
+                    PandaReaderInfo pandaReaderInfo;
+                    using (XmlTextReader read = new XmlTextReader(Path.Combine(tmpFolder.Replace("\\Books", ""), "pandareaderinfo.dat")))
+                    {
+                        pandaReaderInfo = (PandaReaderInfo)new XmlSerializer(typeof(PandaReaderInfo)).Deserialize(read);
+                    }
                     SetPandaReaderFontInfo(pandaReaderInfo);
                 }
                 #endregion

@@ -3,8 +3,6 @@ using System.Windows.Forms;
 using System.Linq;
 using System.Management;
 using WindowsMobile;
-using WindowsMobile.Status;
-using WindowsMobile.PocketOutlook.MessageInterception;
 
 
 namespace MobileSyncGuide

@@ -123,6 +123,8 @@ namespace MobileSyncGuide
 
 					if (!isImport)
 						syncer.Export();
+					else
+						Import(syncer);
 
 					syncer.SyncCompleted -= new EventHandler<SyncCompletedEventArgs>(syncer_SyncCompleted);
 					syncer.SyncProgress -= new EventHandler<SyncProgressEventArgs>(syncer_SyncProgress);
@@ -148,6 +150,15 @@ namespace MobileSyncGuide
 			}
 
 			FireSyncMainCompletedEvent(ff);
+		}
+
+		/// <summary>
+		/// A syncer imports by its own Import, with or without the summary text it adds to.
+		/// </summary>
+		private static void Import(SyncInterface syncer)
+		{
+			System.Reflection.MethodInfo import = syncer.GetType().GetMethod("Import");
+			import.Invoke(syncer, import.GetParameters().Length == 0 ? new object[0] : new object[] { String.Empty });
 		}
 
 		private void syncer_SyncProgress(object sender, SyncProgressEventArgs e)

@@ -40,10 +40,9 @@ namespace MobileSyncGuide
 		{
 			if (mobile != null && mobile.IsConnected)
 			{
-				using (DataTable dataTable = new DataTable())
+				using (DataTable dataTable = new DataTable("theme"))
 				{
-					// The saved table holds a single "count" column; the row built below is never
-					// added to it, so the serialized table has no rows.
+					// The saved table holds a single "count" column and the row built below.
 					dataTable.Columns.Add("count", System.Type.GetType("System.Int32"));
 
 					if (WindowsMobile.DirectoryDevice.Exists(deviceFolder.Mobile91 + "Theme"))
@@ -51,6 +50,7 @@ namespace MobileSyncGuide
 						int count = GetThemeCount(deviceFolder.Mobile91 + "Theme");
 						DataRow dr = dataTable.NewRow();
 						dr["count"] = count;
+						dataTable.Rows.Add(dr);
 
 						string text = string.Format(LanguageManager.GetInstance().GetString("MobileSyncGuide.Text.ExportTheme", "正在读取主题...( {0}/{1} )"), 0, count);
 						SyncProgressEventArgs args = new SyncProgressEventArgs(0, count, text);
@@ -71,10 +71,9 @@ namespace MobileSyncGuide
 
 						if (!args.Cancel)
 						{
-							// The path is built by removing "\Theme" and appending "theme.dat"
-							// with no separator; for "C:\Backup\Theme" this yields
-							// "C:\Backuptheme.dat".
-							bool saved = Common.Serialize(tmpFolder.Replace("\\Theme", "") + "theme.dat", dataTable);
+							// The file goes beside the "\Theme" folder: for "C:\Backup\Theme",
+							// "C:\Backup\theme.dat".
+							bool saved = Common.Serialize(Path.Combine(tmpFolder.Replace("\\Theme", ""), "theme.dat"), dataTable);
 
 							if (saved)
 							{

@@ -812,8 +812,8 @@ namespace StandIn
                 }
                 if (work == 1)
                 {
-                    row[2] = r.ReadInt32().ToString();
                     row[1] = r.ReadInt32().ToString();
+                    row[2] = r.ReadInt32().ToString();
                     row[4] = r.ReadString();
                     row[3] = r.ReadString();
                     w.Write(book);
