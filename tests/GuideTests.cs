@@ -36,13 +36,14 @@ namespace Tests
                 CheckedListBox items = Host.Field<CheckedListBox>(guide, "lstItems");
                 for (int i = 0; i < items.Items.Count; i++)
                 {
-                    items.SetItemChecked(i, i == 0 || i == 1 || i == 3 || i == 7);
+                    items.SetItemChecked(i, i == 0 || i == 1 || i == 2 || i == 3 || i == 7);
                 }
 
                 Host.Click(Host.Field<Control>(guide, "btnExport"));
                 Assert.Equal(3, Directory.GetFiles(Path.Combine(folder, "Contact"), "*.vcf").Length);
                 Assert.True(File.Exists(Path.Combine(folder, "sms.dat")));
                 Assert.True(File.Exists(Path.Combine(folder, "calendar.dat")));
+                Assert.Equal(2, MobileSyncGuide.Common.Deserialize<System.Data.DataTable>(Path.Combine(folder, "callhistory.dat")).Rows.Count);
                 // The themes' count goes with them.
                 System.Data.DataTable themes = MobileSyncGuide.Common.Deserialize<System.Data.DataTable>(Directory.GetFiles(folder, "theme.dat", SearchOption.AllDirectories).Single());
                 Assert.Equal(1, themes.Rows[0]["count"]);

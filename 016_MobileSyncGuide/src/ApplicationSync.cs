@@ -38,7 +38,7 @@ namespace MobileSyncGuide
                 // Only name, identifier and version are saved; the app binaries are not copied.
                 List<AppItem> appList = AppDevice.GetApps();
 
-                using (DataTable table = new DataTable())
+                using (DataTable table = new DataTable("application"))
                 {
                     table.Columns.Add("name", Type.GetType("System.String"));
                     table.Columns.Add("identifier", Type.GetType("System.String"));

@@ -40,7 +40,7 @@ namespace MobileSyncGuide
             {
                 // 取得通话历史 
                 List<CallLogItem> callLog = CallLog.GetCallLog();
-                using (DataTable dataTable = new DataTable())
+                using (DataTable dataTable = new DataTable("callhistory"))
                 {
                     dataTable.Columns.Add("rowid", Type.GetType("System.Int32"));
                     dataTable.Columns.Add("phonenumber", Type.GetType("System.String"));

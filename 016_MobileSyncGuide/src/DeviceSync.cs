@@ -39,7 +39,7 @@ namespace MobileSyncGuide
         {
             if (mobile != null && mobile.IsConnected)
             {
-                using (DataTable dataTable = new DataTable())
+                using (DataTable dataTable = new DataTable("deviceinformation"))
                 {
                     dataTable.Columns.Add("appname", Type.GetType("System.String"));
                     dataTable.Columns.Add("appversion", Type.GetType("System.String"));

@@ -34,7 +34,7 @@ namespace MobileSyncGuide
 				if (null != TaskList)
 				{
 
-					using (DataTable dt = new DataTable())
+					using (DataTable dt = new DataTable("note"))
 					{
 						dt.Columns.Add("rowid", System.Type.GetType("System.Int32"));
 						dt.Columns.Add("title", System.Type.GetType("System.String"));

@@ -43,7 +43,7 @@ namespace MobileSyncGuide
         {
             if (mobile != null && mobile.IsConnected)
             {
-                using (DataTable table = new DataTable())
+                using (DataTable table = new DataTable("wallpaper"))
                 {
                     // wallpaper.dat holds a single row with the image count found at export time.
                     table.Columns.Add("count", Type.GetType("System.Int32"));
