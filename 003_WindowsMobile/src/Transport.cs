@@ -93,6 +93,7 @@ namespace WindowsMobile
 
         private readonly Dictionary<int, Reply> pending = new Dictionary<int, Reply>();
         private readonly object sending = new object();
+        private readonly HashSet<ClientSocket> closed = new HashSet<ClientSocket>();
         private int lastId;
 
         /// <summary>
@@ -109,6 +110,13 @@ namespace WindowsMobile
         public Command()
         {
             SocketAgent.Instance.OnReceiveCompleted += Received;
+            SocketAgent.Instance.OnClientDisconnected += (sender, e) =>
+            {
+                lock (closed)
+                {
+                    closed.Add(sender as ClientSocket);
+                }
+            };
         }
 
         public byte[] Invoke(Function function, byte[] data)
@@ -173,22 +181,13 @@ namespace WindowsMobile
 
         /// <summary>
         /// Closed connections stay in SocketAgent's list: one is live while it is connected and
-        /// not readable with nothing to read, which is how a closed one shows.
+        /// SocketAgent has not told of its end.
         /// </summary>
-        private static bool Live(ClientSocket client)
+        private bool Live(ClientSocket client)
         {
-            try
+            lock (closed)
             {
-                return client != null && client.workSocket != null && client.workSocket.Connected
-                    && !(client.workSocket.Poll(0, SelectMode.SelectRead) && client.workSocket.Available == 0);
-            }
-            catch (ObjectDisposedException)
-            {
-                return false;
-            }
-            catch (SocketException)
-            {
-                return false;
+                return client != null && client.workSocket != null && client.workSocket.Connected && !closed.Contains(client);
             }
         }
 
