@@ -53,7 +53,7 @@ namespace Tests
             }
         }
 
-        private static void Copy(string from, string to)
+        public static void Copy(string from, string to)
         {
             Directory.CreateDirectory(to);
             foreach (string file in Directory.GetFiles(from))

@@ -32,7 +32,7 @@ namespace Tests
                 {
                     Directory.Delete(copy, true);
                 }
-                Copy(dir, copy);
+                Host.Copy(dir, copy);
             }
             if (!started)
             {
@@ -47,7 +47,7 @@ namespace Tests
                 // The tests' own connections in the agent's place come and go: when one closes,
                 // the agent is not pushed again.
                 DebugDLL.IsDebug = true;
-                Wait(() => Connected != null);
+                Wait(() => Device.Instance.Command.IsConnected);
                 started = true;
             }
         }
@@ -63,11 +63,6 @@ namespace Tests
             Device.Instance.RAPI.CreateProcess(@"\" + Agent.AgentExeName, "127.0.0.1:" + SocketAgent.Instance.Port);
         }
 
-        public static ClientSocket Connected
-        {
-            get { return SocketAgent.Instance.ListNDSocket.ToArray().LastOrDefault(c => c.workSocket != null && c.workSocket.Connected); }
-        }
-
         public static string[] Table(string name)
         {
             return File.ReadAllLines(Path.Combine(Path.Combine(Folder, "tables"), name + ".txt"));
@@ -81,19 +76,6 @@ namespace Tests
                 Thread.Sleep(20);
             }
             Assert.True(done());
-        }
-
-        private static void Copy(string from, string to)
-        {
-            Directory.CreateDirectory(to);
-            foreach (string file in Directory.GetFiles(from))
-            {
-                File.Copy(file, Path.Combine(to, Path.GetFileName(file)));
-            }
-            foreach (string dir in Directory.GetDirectories(from))
-            {
-                Copy(dir, Path.Combine(to, Path.GetFileName(dir)));
-            }
         }
     }
 

@@ -180,6 +180,14 @@ namespace WindowsMobile
         }
 
         /// <summary>
+        /// Whether an agent is connected.
+        /// </summary>
+        public bool IsConnected
+        {
+            get { return SocketAgent.Instance.ListNDSocket.ToArray().Any(Live); }
+        }
+
+        /// <summary>
         /// Closed connections stay in SocketAgent's list: one is live while it is connected and
         /// SocketAgent has not told of its end.
         /// </summary>

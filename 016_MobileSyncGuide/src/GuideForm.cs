@@ -121,7 +121,7 @@ namespace MobileSyncGuide
         /// </summary>
         public bool PhoneConnected
         {
-            get { return Device.Instance.IsConnected && SocketAgent.Instance.ListNDSocket.ToArray().Any(c => c.workSocket != null && c.workSocket.Connected); }
+            get { return Device.Instance.IsConnected && Device.Instance.Command.IsConnected; }
         }
 
         private void ShowState()

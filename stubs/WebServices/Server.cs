@@ -4,7 +4,6 @@ using System.Data;
 using System.IO;
 using System.Linq;
 using System.Net;
-using System.Security.Cryptography;
 using System.Text;
 using System.Threading;
 
@@ -162,12 +161,7 @@ namespace StandIn
             }
             string[] signed = { "itemCode", "itemName", "addAccount", "phoneModelName", "softVersion", "phoneVersion", "linkman", "linkTelNo", "linkEmail" };
             string text = string.Concat(signed.Select(call.Text)) + signKey;
-            string sign;
-            using (MD5 md5 = MD5.Create())
-            {
-                sign = string.Concat(md5.ComputeHash(Encoding.UTF8.GetBytes(text)).Select(b => b.ToString("x2")));
-            }
-            if (sign != call.Text("sign"))
+            if (Md5(text) != call.Text("sign"))
             {
                 return -1;
             }
