@@ -12,11 +12,11 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// The stand-in web services on the port the tests' settings name, over a fresh data folder.
+    /// The stand-in web services on a free port that the tests' settings name, over a fresh data folder.
     /// </summary>
     internal sealed class Services : IDisposable
     {
-        public const int Port = 8791;
+        public readonly int Port = LoopbackServer.FreePort();
         public readonly Server Server;
 
         public Services()

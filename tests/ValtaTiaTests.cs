@@ -20,12 +20,21 @@ namespace Tests
         public readonly string Url;
         public string UserAgent;
 
-        public LoopbackServer(int status, byte[] body)
+        /// <summary>
+        /// A port of loopback that no program holds now.
+        /// </summary>
+        public static int FreePort()
         {
             TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
             probe.Start();
             int port = ((IPEndPoint)probe.LocalEndpoint).Port;
             probe.Stop();
+            return port;
+        }
+
+        public LoopbackServer(int status, byte[] body)
+        {
+            int port = FreePort();
             Url = "http://127.0.0.1:" + port + "/files/data.bin";
             listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
             listener.Start();
@@ -102,6 +111,8 @@ namespace Tests
         [Fact]
         public void DownLoadFile_SendsTheInstallerAgentWhenAsked()
         {
+            // What the program does before a download: the main window makes its folders.
+            Folder.CheckFolder();
             using (LoopbackServer server = new LoopbackServer(200, Body(10)))
             {
                 string saved = new Http().DownLoadFile(server.Url, false, true);

@@ -38,7 +38,7 @@ namespace Tests
             {
                 // SocketAgent watches its connections with a BackgroundWorker, which would tie
                 // itself to the test's synchronization context: it is made on a thread of its own.
-                Thread make = new Thread(() => SocketAgent.Instance.Port = 9291);
+                Thread make = new Thread(() => SocketAgent.Instance.Port = LoopbackServer.FreePort());
                 make.Start();
                 make.Join();
                 SocketAgent.Instance.StartListen();
