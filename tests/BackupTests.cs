@@ -168,6 +168,63 @@ namespace Tests
         }
 
         [Fact]
+        public void Reminder_TellsANeverBackedUpPhoneSoOnceEachConnection()
+        {
+            using (Host host = new Host())
+            {
+                Func<int> reminders = () => Application.OpenForms.OfType<BackupRemindForm>().Count();
+                int shown = reminders();
+                Assert.Equal(1, shown);
+                // The backup window looks for the phone again: no second reminder.
+                ((Button)host.Find("Backup.Text")).PerformClick();
+                Application.DoEvents();
+                Assert.Equal(shown, reminders());
+                Application.OpenForms.OfType<BackupForm>().Single().Close();
+
+                // The next start reads the config that the first one wrote.
+                BackupRemindForm next = new BackupRemindForm((AndroidDataRestore)host.Plugin("AndroidDataRestore"));
+                next.Show();
+                Application.DoEvents();
+                Assert.Equal("This phone has never been backed up.", Host.Field<Label>(next, "lblInfo").Text);
+
+                host.Phone.SetConnected(false);
+                List<Form> before = Application.OpenForms.Cast<Form>().ToList();
+                host.Phone.SetConnected(true);
+                Assert.Single(Application.OpenForms.OfType<BackupRemindForm>().Except(before));
+            }
+        }
+
+        [Fact]
+        public void Backup_CancelledInTheProgressWindow_LeavesNoFolderAndNoEntry()
+        {
+            using (Host host = new Host())
+            {
+                string many = Path.Combine(Path.GetDirectoryName(PhoneNote), "many");
+                Directory.CreateDirectory(many);
+                for (int i = 0; i < 3000; i++)
+                {
+                    File.WriteAllText(Path.Combine(many, i + ".txt"), "x");
+                }
+                Host.WhenOpen<ProgressForm>(progress => Host.Click(Host.Field<Control>(progress, "btnCancel")));
+                ((Button)host.Find("Backup.Text")).PerformClick();
+                Application.DoEvents();
+                BackupForm form = Application.OpenForms.OfType<BackupForm>().Single();
+                Host.WhenOpen<AndroidBrowser>(browser =>
+                {
+                    TreeView tree = Host.Field<TreeView>(browser, "tvPhoneFile");
+                    tree.Nodes.Find("/sdcard", true)[0].Expand();
+                    tree.SelectedNode = tree.Nodes.Find("/sdcard/DCIM", true)[0];
+                    Host.Click(Host.Field<Control>(browser, "btnOK"));
+                });
+                Host.Click(Host.Field<Control>(form, "btnAdd"));
+                Host.Click(Host.Field<Control>(form, "btn_Ok"));
+                form.Close();
+                Assert.Empty(Directory.GetDirectories(Host.BackupRoot));
+                Assert.Empty(Common.Deserialize<List<string>>(Path.Combine(Host.BackupRoot, "BackupInfo")) ?? new List<string>());
+            }
+        }
+
+        [Fact]
         public void Reminder_StaysAwayAfterARecentBackup()
         {
             using (Host host = new Host())

@@ -201,6 +201,34 @@ namespace Tests
         }
 
         [Fact]
+        public void MainWindow_RunsInTheConfiguredLanguageAndOrdersAllEntriesByIndex()
+        {
+            string config = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Devices", "Android.config");
+            string original = File.ReadAllText(config);
+            System.Threading.Thread.CurrentThread.CurrentCulture = System.Globalization.CultureInfo.InvariantCulture;
+            try
+            {
+                // The alarm plug-in is listed first, its entry last by Index.
+                File.WriteAllText(config, original.Replace("Container=\"Tools\" Index=\"1\"", "Container=\"Tools\" Index=\"9\""));
+                using (Host host = new Host())
+                {
+                    Assert.Equal("en-US", System.Threading.Thread.CurrentThread.CurrentCulture.Name);
+                    Assert.Equal(new[] { "Backup.Text", "Restore.Text", "WebBackup.Text", "Clock.Text" }, host.Find("pnlEntries").Controls.Cast<Control>().Select(c => c.Name));
+                }
+                // The pack is the resource named after the culture.
+                System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("zh-CN");
+                typeof(Language).GetField("mcolLanguage", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
+                Assert.Equal("闹钟管理", Language.GetString("Clock.Text"));
+            }
+            finally
+            {
+                File.WriteAllText(config, original);
+                System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-US");
+                typeof(Language).GetField("mcolLanguage", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
+            }
+        }
+
+        [Fact]
         public void Entry_WithThePhoneUnplugged_TellsTheUserInsteadOfOpening()
         {
             using (Host host = new Host())

@@ -105,6 +105,28 @@ namespace Tests
         }
 
         [Fact]
+        public void NdCheckBox_WithItsImagesShowsNoText()
+        {
+            using (ndCheckBox box = new ndCheckBox { Size = new System.Drawing.Size(94, 27), Text = "ndCheckBox1" })
+            using (System.Drawing.Bitmap image = new System.Drawing.Bitmap(8, 8))
+            {
+                box.ndCheckedImage = box.ndUnCheckImage = image;
+                Assert.Equal(Render(box), Render(new ndCheckBox { Size = box.Size, ndCheckedImage = image, ndUnCheckImage = image }));
+            }
+        }
+
+        private static string Render(Control control)
+        {
+            using (System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(control.Width, control.Height))
+            using (System.IO.MemoryStream png = new System.IO.MemoryStream())
+            {
+                control.DrawToBitmap(bitmap, new System.Drawing.Rectangle(System.Drawing.Point.Empty, control.Size));
+                bitmap.Save(png, System.Drawing.Imaging.ImageFormat.Png);
+                return Convert.ToBase64String(png.ToArray());
+            }
+        }
+
+        [Fact]
         public void NdTextn_LetsOnlyANumberIn()
         {
             using (Form host = new Form())

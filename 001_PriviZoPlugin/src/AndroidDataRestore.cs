@@ -55,15 +55,20 @@ namespace PriviZo.Plugin
             OnUnLoad(EventArgs.Empty);
         }
 
+        private bool wasConnected;
+
         /// <summary>
         /// The reminder decides for itself whether a backup is due, and closes at once if not.
+        /// The windows' Initalize raises Connect again: a phone is reminded once each time it
+        /// connects.
         /// </summary>
         private void Android_Connect(object sender, EventArgs e)
         {
-            if (Android.IsConnected)
+            if (Android.IsConnected && !wasConnected)
             {
                 new BackupRemindForm(this).Show();
             }
+            wasConnected = Android.IsConnected;
         }
 
         protected override bool BeforeShow()

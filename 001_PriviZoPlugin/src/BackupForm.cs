@@ -292,6 +292,9 @@ namespace PriviZo.Plugin
         {
             try
             {
+                // Under Mono the pressed button keeps the mouse until its Click returns, so a click
+                // on the progress window's Cancel would come back here as a second run.
+                this.btn_Ok.Capture = false;
                 SetControlVisible(false);
                 this.currentResotre.Memo = this.txtMemo.Text;
                 restoreManager.Execute();

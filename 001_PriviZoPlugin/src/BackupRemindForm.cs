@@ -138,6 +138,8 @@ namespace PriviZo.Plugin
                         // A missing node or a non-numeric value throws here and is handled by
                         // rebuilding the config with the defaults.
                         _dayBefore = int.Parse(backupConfig.SelectSingleNode("dayBefore").InnerText);
+                        // No time yet: the phone was never backed up, and is told so.
+                        _newConfig = lastBackupTime.Length == 0;
 
                         if (remind == "yes")
                         {
@@ -338,10 +340,8 @@ namespace PriviZo.Plugin
             GetConfig();
             if (_toShow)
             {
-                if (!_newConfig)
-                {
-                    lblInfo.Text = string.Format(_dataDataRestore.LanguageService.GetString("Backup.Remind.OverTime"), _dayBefore);
-                }
+                lblInfo.Text = _newConfig ? _dataDataRestore.LanguageService.GetString("Backup.Remind.NoBackup")
+                    : string.Format(_dataDataRestore.LanguageService.GetString("Backup.Remind.OverTime"), _dayBefore);
                 _shownTime = DateTime.Now;
                 timer1.Start();
                 Application.DoEvents();

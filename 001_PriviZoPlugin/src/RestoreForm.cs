@@ -192,6 +192,9 @@ namespace PriviZo.Plugin
             {
                 if (lvwDefault.CheckedItems.Count > 0)
                 {
+                    // Under Mono the pressed button keeps the mouse until its Click returns, so a click
+                    // on the progress window's Cancel would come back here as a second run.
+                    this.btn_Ok.Capture = false;
                     this.SetControlVisible(false);
                     manager.Execute();
                 }

@@ -41,6 +41,22 @@ namespace PriviZo.UILibPlus
         {
             this.Image = this.Checked ? m_CheckedImage : m_UnCheckImage;
         }
+
+        /// <summary>
+        /// With its images the box is a switch: the image of its state on a button face, pressed
+        /// when checked, and no text.
+        /// </summary>
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            if (this.Image == null)
+            {
+                base.OnPaint(e);
+                return;
+            }
+            ControlPaint.DrawButton(e.Graphics, this.ClientRectangle, this.Checked ? ButtonState.Pushed : ButtonState.Normal);
+            Point at = GraphicSupport.GetPointAligned(this.Image.Size, Point.Empty, this.ClientSize, 0, 0, 0, 0, this.ImageAlign);
+            e.Graphics.DrawImage(this.Image, at.X, at.Y, this.Image.Width, this.Image.Height);
+        }
     }
 
     /// <summary>

@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Globalization;
 using System.Windows.Forms;
 
 namespace PriviZo.Plugin
@@ -15,8 +16,6 @@ namespace PriviZo.Plugin
 
         public event BoardClickEventHandler BoardClick;
         public event BoardEnableCheckedChanged BoardEndbleChannged;
-
-        private static readonly string[] DayNames = { "Mon", "Tue", "Wed", "Thu", "Fri", "Sat", "Sun" };
 
         private readonly AlarmInfo alarmInfo;
         private readonly Label lblTime = new Label();
@@ -76,7 +75,8 @@ namespace PriviZo.Plugin
             {
                 if ((alarmInfo.DaysOfWeek & (1 << i)) != 0)
                 {
-                    days += DayNames[i] + " ";
+                    // Bit 0 is Monday; the culture's names start on Sunday.
+                    days += CultureInfo.CurrentCulture.DateTimeFormat.AbbreviatedDayNames[(i + 1) % 7] + " ";
                 }
             }
             lblInfo.Text = (alarmInfo.Message ?? "") + "  " + days.Trim();

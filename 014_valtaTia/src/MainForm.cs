@@ -4,7 +4,9 @@ using System.Configuration;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Globalization;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using PriviZo.Devices;
 using PriviZo.Framework;
@@ -77,6 +79,9 @@ namespace valtaTia
 
         private void MainForm_Load(object sender, System.EventArgs e)
         {
+            // The host runs in the language its configuration names; the pack follows it.
+            ApplicationConfig app = (ApplicationConfig)ConfigurationManager.GetSection("ApplicationConfig");
+            Thread.CurrentThread.CurrentCulture = Thread.CurrentThread.CurrentUICulture = new CultureInfo(app.Language.Current);
             Folder.CheckFolder();
             this.Text = Language.GetString("MainForm.Title");
             this.device = new AndroidInterface();
@@ -104,7 +109,7 @@ namespace valtaTia
         /// <summary>
         /// The first configured device's current configuration names the plug-ins: each is
         /// created from its assembly by its type name and loaded with its entry points, which get
-        /// a button each, in their Index order.
+        /// a button each, all of them in their Index order.
         /// </summary>
         private void LoadPlugins()
         {
@@ -115,14 +120,14 @@ namespace valtaTia
             ExeConfigurationFileMap map = new ExeConfigurationFileMap { ExeConfigFilename = Path.Combine(Path.Combine(baseDir, current.Path), info.Path) };
             deviceConfig = (AppDeviceConfig)ConfigurationManager.OpenMappedExeConfiguration(map, ConfigurationUserLevel.None).GetSection("AppDeviceConfig");
             string pluginDir = Path.Combine(baseDir, app.Runtime.AssemblyBinding.PrivatePath ?? "");
+            List<KeyValuePair<int, Button>> buttons = new List<KeyValuePair<int, Button>>();
 
             foreach (PluginElement element in deviceConfig.Plugins)
             {
                 Type type = Assembly.LoadFrom(Path.Combine(pluginDir, element.Path)).GetType(element.Name, true, true);
                 PluginBase plugin = (PluginBase)Activator.CreateInstance(type, (IApplication)this);
                 PluginEntry[] entries = element.EntryPoints.Cast<EntryPoint>()
-                    .OrderBy(entry => { int index; return int.TryParse(entry.Index, out index) ? index : int.MaxValue; })
-                    .Select(entry => new PluginEntry(entry)).ToArray();
+                    .OrderBy(EntryIndex).Select(entry => new PluginEntry(entry)).ToArray();
                 if (!plugin.Load(entries))
                 {
                     continue;
@@ -134,9 +139,16 @@ namespace valtaTia
                     string text = Language.GetString(entry.Entry.Name);
                     Button button = new Button { Name = entry.Entry.Name, Text = text.Length > 0 ? text : entry.Entry.Name, Size = new Size(120, 40) };
                     button.Click += (s, ev) => entry.Handler?.Invoke(plugin, ev);
-                    this.pnlEntries.Controls.Add(button);
+                    buttons.Add(new KeyValuePair<int, Button>(EntryIndex(entry.Entry), button));
                 }
             }
+            this.pnlEntries.Controls.AddRange(buttons.OrderBy(b => b.Key).Select(b => b.Value).ToArray());
+        }
+
+        private static int EntryIndex(EntryPoint entry)
+        {
+            int index;
+            return int.TryParse(entry.Index, out index) ? index : int.MaxValue;
         }
 
         #region IApplication

@@ -26,17 +26,17 @@ namespace valtaTia.My.Resources
 
         internal static string en_US
         {
-            get { return ResourceManager.GetString("en_US", resourceCulture); }
+            get { return ResourceManager.GetString("en-US", resourceCulture); }
         }
 
         internal static string zh_CN
         {
-            get { return ResourceManager.GetString("zh_CN", resourceCulture); }
+            get { return ResourceManager.GetString("zh-CN", resourceCulture); }
         }
 
         internal static string zh_TW
         {
-            get { return ResourceManager.GetString("zh_TW", resourceCulture); }
+            get { return ResourceManager.GetString("zh-TW", resourceCulture); }
         }
     }
 }
