@@ -96,7 +96,7 @@ namespace Tests
             {
                 string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".vcf");
                 File.WriteAllText(file, "BEGIN:VCARD\r\nVERSION:2.1\r\nN:Curie;Marie\r\nFN:Marie Curie\r\nTEL;CELL:+33 1 0000\r\n"
-                    + "NOTE;ENCODING=QUOTED-PRINTABLE:Nobel =\r\nprize\r\nEND:VCARD\r\nBEGIN:VCARD\r\nVERSION:3.0\r\nN:Noether;Emmy;;;\r\n"
+                    + "NOTE;ENCODING=QUOTED-PRINTABLE:Nobel =\r\nprize=0D=0Atwice\r\nEND:VCARD\r\nBEGIN:VCARD\r\nVERSION:3.0\r\nN:Noether;Emmy;;;\r\n"
                     + "FN:Emmy Noether\r\nEMAIL;TYPE=INTERNET:emmy@example.org\r\nEND:VCARD\r\n");
                 Assert.Equal(2, Import(host, file).Result);
                 Assert.Equal(0, Import(host, file).Result);
@@ -105,13 +105,98 @@ namespace Tests
                 Assert.Equal(5, contacts.Count);
                 ContactInfo marie = contacts.Single(c => c.ContactName.DisplayName == "Marie Curie");
                 Assert.Equal("+33 1 0000", marie.Phones[0].Number);
-                Assert.Equal("Nobel prize", marie.Notes[0].Data);
+                Assert.Equal("Nobel prize\r\ntwice", marie.Notes[0].Data);
                 Assert.Equal("Noether", contacts.Single(c => c.ContactName.DisplayName == "Emmy Noether").ContactName.FamilyName);
 
                 string empty = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".vcf");
                 File.WriteAllText(empty, "");
                 Assert.Equal(0, Import(host, empty).Result);
                 Assert.Equal(5, Load(host).Count);
+            }
+        }
+
+        private static readonly string DataTable = Path.Combine(Path.Combine(Host.PhoneFolder, "tables"), "data.txt");
+
+        /// <summary>
+        /// The phone's contact rows, each with its contact's name in place of the ids, sorted.
+        /// </summary>
+        private static string[] Rows()
+        {
+            string[] lines = File.ReadAllLines(DataTable);
+            List<string> columns = lines[0].Split('\t').ToList();
+            List<string[]> rows = lines.Skip(1).Select(l => l.Split('\t')).ToList();
+            Func<string[], string, string> cell = (row, name) => columns.IndexOf(name) < row.Length ? row[columns.IndexOf(name)] : "";
+            Dictionary<string, string> names = rows.Where(r => cell(r, "mimetype").EndsWith("/name")).ToDictionary(r => cell(r, "raw_contact_id"), r => cell(r, "data1"));
+            return rows.Select(r => names[cell(r, "raw_contact_id")] + "|" + string.Join("|", new[] { "mimetype", "data1", "data2", "data3", "data4", "data7", "data8", "data9" }.Select(c => cell(r, c))))
+                .OrderBy(r => r, StringComparer.Ordinal).ToArray();
+        }
+
+        private static void EmptyThePhone()
+        {
+            File.WriteAllLines(DataTable, File.ReadAllLines(DataTable).Take(1).ToArray());
+        }
+
+        [Fact]
+        public void BackupRestoreAndExportImport_GiveTheSameRowsBack()
+        {
+            using (Host host = new Host())
+            {
+                string[] sample = File.ReadAllLines(DataTable);
+                File.WriteAllLines(DataTable, new[] { sample[0] + "\tdata4\tdata7\tdata8\tdata9" }.Concat(sample.Skip(1)).Concat(new[]
+                {
+                    "20\t20\tvnd.android.cursor.item/name\t王小明\t小明\t王",
+                    "21\t20\tvnd.android.cursor.item/postal-address_v2\t1 Main St\\nSpringfield, IL 62701\t1\t\t1 Main St\tSpringfield\tIL\t62701",
+                    "22\t20\tvnd.android.cursor.item/postal-address_v2\t北京市海淀区中关村大街1号\t2\t\t中关村大街1号\t北京\t北京市\t100080",
+                    "23\t20\tvnd.android.cursor.item/email_v2\txiaoming@example.org\t1\t",
+                    "24\t20\tvnd.android.cursor.item/email_v2\twang@example.com\t2\t",
+                    "25\t20\tvnd.android.cursor.item/note\t第一行：这是一条很长的备注，用来检查折行是否按字节计算。\\n第二行\t\t",
+                }).ToArray());
+                string[] rows = Rows();
+
+                IRestore module = (IRestore)host.Plugin("AddressBook2");
+                RestoreItem item = new RestoreItem(new RestoreInfo("s", "m", "v", DateTime.Now, Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString())));
+                Assert.True(module.Backup(item));
+                EmptyThePhone();
+                Assert.True(module.Restore(item));
+                Assert.Equal(rows, Rows());
+
+                string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".vcf");
+                ContactsProvider provider = Provider(host);
+                RunWorkerCompletedEventArgs result = null;
+                provider.ExportCompleted += (s, e) => result = e;
+                provider.ExportAsync(null, Load(host), file);
+                Wait(() => result != null);
+                // vCard folds at 75 octets, never inside a character.
+                Assert.All(File.ReadAllText(file).Split(new[] { "\r\n" }, StringSplitOptions.None), line => Assert.True(System.Text.Encoding.UTF8.GetByteCount(line) <= 75, line));
+                Assert.Equal("第一行：这是一条很长的备注，用来检查折行是否按字节计算。\n第二行", Vcf.Load(file)[3].Notes.First().Value);
+                EmptyThePhone();
+                Assert.Equal(4, Import(host, file).Result);
+                Assert.Equal(rows, Rows());
+            }
+        }
+
+        [Fact]
+        public void Import_ReadsABase64PhotoAndANoteEndingInEquals()
+        {
+            using (Host host = new Host())
+            {
+                // A picture whose base64 ends in padding.
+                string data = Enumerable.Range(1, 9).Select(width =>
+                {
+                    using (System.Drawing.Bitmap photo = new System.Drawing.Bitmap(width, 1))
+                    using (MemoryStream png = new MemoryStream())
+                    {
+                        photo.Save(png, System.Drawing.Imaging.ImageFormat.Png);
+                        return Convert.ToBase64String(png.ToArray());
+                    }
+                }).First(text => text.EndsWith("="));
+                string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".vcf");
+                File.WriteAllText(file, "BEGIN:VCARD\r\nVERSION:3.0\r\nN:Franklin;Rosalind;;;\r\nFN:Rosalind Franklin\r\nNOTE:x=\r\n"
+                    + "TEL;TYPE=CELL:+44 1223 000\r\nPHOTO;ENCODING=b;TYPE=PNG:" + data + "\r\nEND:VCARD\r\n");
+                Assert.Equal(1, Import(host, file).Result);
+                ContactInfo rosalind = Load(host).Single(c => c.ContactName.DisplayName == "Rosalind Franklin");
+                Assert.Equal("x=", rosalind.Notes[0].Data);
+                Assert.Equal("+44 1223 000", rosalind.Phones[0].Number);
             }
         }
 

@@ -35,22 +35,41 @@ namespace PriviZo.Plugin
         }
     }
 
+    public partial class PostalAddress
+    {
+        internal PostalAddress(int id, AddressType type, string display, string street, string city, string state, string zipCode, string label)
+            : this()
+        {
+            _id = id;
+            _type = type;
+            _displayAddress = display;
+            _street = street;
+            _city = city;
+            _state = state;
+            _zipCode = zipCode;
+            _label = label;
+        }
+    }
+
     /// <summary>
     /// The phone's contacts, read from and written to its contacts channel: the table "data" holds
     /// one row per entry of a contact (its raw_contact_id), of the kind its mimetype names, with
     /// the value in data1, the entry's type in data2 and its label in data3; a name row has the
-    /// display name in data1, the given name in data2 and the family name in data3.
+    /// display name in data1, the given name in data2 and the family name in data3; a postal address
+    /// row has the formatted address in data1, the street in data4, the city in data7, the region in
+    /// data8 and the postcode in data9.
     /// </summary>
     public partial class ContactsProvider
     {
         private const string DataTable = "data";
-        private static readonly string[] DataColumns = { "_id", "raw_contact_id", "mimetype", "data1", "data2", "data3" };
+        private static readonly string[] DataColumns = { "_id", "raw_contact_id", "mimetype", "data1", "data2", "data3", "data4", "data7", "data8", "data9" };
         private const string Mimetype_Phone = "vnd.android.cursor.item/phone_v2";
         private const string Mimetype_Email = "vnd.android.cursor.item/email_v2";
         private const string Mimetype_NickName = "vnd.android.cursor.item/nickname";
         private const string Mimetype_Note = "vnd.android.cursor.item/note";
         private const string Mimetype_Website = "vnd.android.cursor.item/website";
         private const string Mimetype_ContactName = "vnd.android.cursor.item/name";
+        private const string Mimetype_Address = "vnd.android.cursor.item/postal-address_v2";
 
         private readonly PluginBase plugin;
         private OrganizationCollection _organizations = new OrganizationCollection();
@@ -152,12 +171,14 @@ namespace PriviZo.Plugin
             _notes.Clear();
             _nickNames.Clear();
             _websites.Clear();
+            _postalAddresses.Clear();
             for (int count = reader.ReadInt32(); count > 0; count--)
             {
                 int id = int.Parse(reader.ReadString());
                 int rawId = int.Parse(reader.ReadString());
                 string mimetype = reader.ReadString();
                 string data1 = reader.ReadString(), data2 = reader.ReadString(), data3 = reader.ReadString();
+                string street = reader.ReadString(), city = reader.ReadString(), region = reader.ReadString(), postcode = reader.ReadString();
                 ContactInfo contact;
                 if (!byId.TryGetValue(rawId, out contact))
                 {
@@ -186,6 +207,11 @@ namespace PriviZo.Plugin
                         Email email = new Email(id, (EmailType)type, data1, data3);
                         contact.Emails.Add(email);
                         _emails.Add(email);
+                        break;
+                    case Mimetype_Address:
+                        PostalAddress address = new PostalAddress(id, (AddressType)type, data1, street, city, region, postcode, data3);
+                        contact.PostalAddresses.Add(address);
+                        _postalAddresses.Add(address);
                         break;
                     case Mimetype_Note:
                         Note note = new Note(data1) { Id = id };
@@ -246,6 +272,18 @@ namespace PriviZo.Plugin
             { PhoneType.CompanyMain, PhoneNumberType_enum.Company },
         };
 
+        private static readonly Dictionary<EmailType, EmailAddressType_enum> EmailKinds = new Dictionary<EmailType, EmailAddressType_enum>
+        {
+            { EmailType.Home, EmailAddressType_enum.INTERNET | EmailAddressType_enum.HOME },
+            { EmailType.Work, EmailAddressType_enum.INTERNET | EmailAddressType_enum.WORK },
+        };
+
+        private static readonly Dictionary<AddressType, DeliveryAddressType_enum> AddressKinds = new Dictionary<AddressType, DeliveryAddressType_enum>
+        {
+            { AddressType.Home, DeliveryAddressType_enum.HOME },
+            { AddressType.Work, DeliveryAddressType_enum.WORK },
+        };
+
         /// <summary>
         /// Writes the cards' contacts to the phone, each as a new contact, but for a card whose
         /// name a contact on the phone already has; e.Result is how many were written.
@@ -272,7 +310,14 @@ namespace PriviZo.Plugin
                 }
                 foreach (EmailAddress email in card.EmailAddresses)
                 {
-                    channel.Execute(Command("insert", "", "raw_contact_id", rawId.ToString(), "mimetype", Mimetype_Email, "data1", email.Email, "data2", ((int)EmailType.Home).ToString(), "data3", ""));
+                    EmailType type = EmailKinds.Where(k => k.Value == (email.EmailType | EmailAddressType_enum.INTERNET)).Select(k => k.Key).DefaultIfEmpty(EmailType.Other).First();
+                    channel.Execute(Command("insert", "", "raw_contact_id", rawId.ToString(), "mimetype", Mimetype_Email, "data1", email.Email, "data2", ((int)type).ToString(), "data3", ""));
+                }
+                foreach (DeliveryAddress address in card.Addresses)
+                {
+                    AddressType type = AddressKinds.Where(k => k.Value == address.AddressType).Select(k => k.Key).DefaultIfEmpty(AddressType.Other).First();
+                    channel.Execute(Command("insert", "", "raw_contact_id", rawId.ToString(), "mimetype", Mimetype_Address, "data1", address.Label, "data2", ((int)type).ToString(), "data3", "",
+                        "data4", address.Street, "data7", address.Locality, "data8", address.Region, "data9", address.PostalCode));
                 }
                 foreach (Note note in card.Notes.Select(n => new Note(n.Data)))
                 {
@@ -309,7 +354,14 @@ namespace PriviZo.Plugin
                 }
                 foreach (Email email in contact.Emails)
                 {
-                    card.EmailAddresses.Add(EmailAddressType_enum.INTERNET, email.EmailAddress);
+                    EmailAddressType_enum kind;
+                    card.EmailAddresses.Add(EmailKinds.TryGetValue(email.Type, out kind) ? kind : EmailAddressType_enum.INTERNET, email.EmailAddress);
+                }
+                foreach (PostalAddress address in contact.PostalAddresses)
+                {
+                    DeliveryAddressType_enum kind;
+                    card.Addresses.Add(AddressKinds.TryGetValue(address.Type, out kind) ? kind : default(DeliveryAddressType_enum), string.Empty, string.Empty, address.Street, address.City, address.State, address.ZipCode, string.Empty);
+                    card.Addresses.Last().Label = address.DisplayAddress;
                 }
                 contact.Notes.ForEach(note => card.Notes.Add(note.Data));
                 contact.NickNames.ForEach(nick => card.NickNames.Add(nick.Data));

@@ -27,6 +27,6 @@ namespace PriviZo.PDI.rfc2426
     [Flags]
     public enum EmailAddressType_enum
     {
-        INTERNET = 1, AOL = 2
+        INTERNET = 1, AOL = 2, HOME = 4, WORK = 8
     }
 }

@@ -42,6 +42,11 @@ namespace PriviZo.PDI.rfc2426
         public string Region { get; set; }
         public string PostalCode { get; set; }
         public string Country { get; set; }
+
+        /// <summary>
+        /// The formatted address, written as the LABEL that follows the ADR.
+        /// </summary>
+        public string Label { get; set; }
     }
 
     public class EmailAddress
@@ -225,8 +230,12 @@ namespace PriviZo.PDI.rfc2426
                 lines.Add("BDAY:" + BirthDate.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture));
             }
             lines.AddRange(PhoneNumbers.Select(p => "TEL" + Types(p.NumberType, PhoneType) + ":" + Escape(p.Number)));
-            lines.AddRange(Addresses.Select(a => "ADR" + Types(a.AddressType, s => s == "DEFAULT" ? "PREF" : s) + ":"
-                + string.Join(";", new[] { a.PostOfficeBox, a.ExtendedAddress, a.Street, a.Locality, a.Region, a.PostalCode, a.Country }.Select(Escape))));
+            foreach (DeliveryAddress a in Addresses)
+            {
+                string types = Types(a.AddressType, s => s == "DEFAULT" ? "PREF" : s);
+                lines.Add("ADR" + types + ":" + string.Join(";", new[] { a.PostOfficeBox, a.ExtendedAddress, a.Street, a.Locality, a.Region, a.PostalCode, a.Country }.Select(Escape)));
+                Add(lines, "LABEL" + types, Escape(a.Label));
+            }
             lines.AddRange(EmailAddresses.Select(e => "EMAIL" + Types(e.EmailType, s => s) + ":" + Escape(e.Email)));
             lines.AddRange(IMAddresses.Select(i => "X-" + i.Service.ToUpperInvariant() + ":" + Escape(i.Address)));
             lines.AddRange(Urls.Select(u => "URL:" + Escape(u.Data)));
@@ -243,15 +252,23 @@ namespace PriviZo.PDI.rfc2426
             StringBuilder text = new StringBuilder();
             foreach (string line in lines)
             {
-                // Lines longer than 75 characters are folded: the rest goes on lines that start
-                // with a space.
-                string rest = line;
-                for (bool first = true; rest.Length > 0; first = false)
+                // Lines longer than 75 octets of UTF-8 are folded, never inside a character: the
+                // rest goes on lines that start with a space.
+                int octets = 0;
+                for (int i = 0; i < line.Length; i++)
                 {
-                    int take = Math.Min(first ? 75 : 74, rest.Length);
-                    text.Append(first ? "" : " ").Append(rest, 0, take).Append("\r\n");
-                    rest = rest.Substring(take);
+                    int width = char.IsSurrogatePair(line, i) ? 2 : 1;
+                    int size = Encoding.UTF8.GetByteCount(line.Substring(i, width));
+                    if (octets + size > 75)
+                    {
+                        text.Append("\r\n ");
+                        octets = 1;
+                    }
+                    text.Append(line, i, width);
+                    octets += size;
+                    i += width - 1;
                 }
+                text.Append("\r\n");
             }
             return text.ToString();
         }
@@ -319,13 +336,14 @@ namespace PriviZo.PDI.rfc2426
 
         public static List<vCardEx> Parse(string text)
         {
-            // Unfolds continuation lines (a line break followed by a space or tab) and the soft
-            // breaks of quoted-printable values (a line ending in "=").
-            text = text.Replace("\r\n", "\n").Replace("\n ", "").Replace("\n\t", "").Replace("=\n", "");
+            // Unfolds continuation lines (a line break followed by a space or tab).
+            text = text.Replace("\r\n", "\n").Replace("\n ", "").Replace("\n\t", "");
             List<vCardEx> cards = new List<vCardEx>();
             vCardEx card = null;
-            foreach (string line in text.Split('\n'))
+            string[] lines = text.Split('\n');
+            for (int l = 0; l < lines.Length; l++)
             {
+                string line = lines[l];
                 int colon = line.IndexOf(':');
                 if (colon < 0)
                 {
@@ -363,6 +381,11 @@ namespace PriviZo.PDI.rfc2426
                 }
                 if (qp)
                 {
+                    // A quoted-printable value that ends in "=" goes on in the next line.
+                    while (value.EndsWith("=") && l + 1 < lines.Length)
+                    {
+                        value = value.Substring(0, value.Length - 1) + lines[++l];
+                    }
                     value = QuotedPrintable(value, charset);
                 }
 
@@ -405,6 +428,12 @@ namespace PriviZo.PDI.rfc2426
                         break;
                     case "ADR":
                         card.Addresses.Add(Flags<DeliveryAddressType_enum>(types, s => s == "PREF" ? "DEFAULT" : s), Part(parts, 0), Part(parts, 1), Part(parts, 2), Part(parts, 3), Part(parts, 4), Part(parts, 5), Part(parts, 6));
+                        break;
+                    case "LABEL":
+                        if (card.Addresses.Count > 0)
+                        {
+                            card.Addresses.Last().Label = Split(value, '\0')[0];
+                        }
                         break;
                     case "BDAY":
                         DateTime birth;

@@ -1,5 +1,5 @@
 // Stand-in for the phone's data channels: each table is a text file in the phone folder's tables/
-// (a header line of column names, then one row a line, tab-separated, with \t, \n and \\ escaped).
+// (a header line of column names, then one row a line, tab-separated, with \t, \n, \r and \\ escaped).
 // Queries answer rows from the file; commands insert, update and delete rows in it.
 using System;
 using System.Collections.Generic;
@@ -219,7 +219,7 @@ namespace PriviZo.Devices
 
         private static string Escape(string value)
         {
-            return value.Replace("\\", "\\\\").Replace("\t", "\\t").Replace("\n", "\\n");
+            return value.Replace("\\", "\\\\").Replace("\t", "\\t").Replace("\n", "\\n").Replace("\r", "\\r");
         }
 
         private static string Unescape(string value)
@@ -230,7 +230,7 @@ namespace PriviZo.Devices
                 if (value[i] == '\\' && i + 1 < value.Length)
                 {
                     char next = value[++i];
-                    text.Append(next == 't' ? '\t' : next == 'n' ? '\n' : next);
+                    text.Append(next == 't' ? '\t' : next == 'n' ? '\n' : next == 'r' ? '\r' : next);
                 }
                 else
                 {
