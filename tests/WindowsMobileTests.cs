@@ -293,5 +293,13 @@ namespace Tests
             Assert.Equal(new[] { "+44 20 7946 0001", "+44 20 7946 0004", "+1 555 0100" }, CallLog.GetCallLog().Select(c => c.AddressNumber));
             Assert.Equal(new[] { "Notes", "Calculator" }, AppDevice.GetApps().Select(a => a.AppName));
         }
+
+        [Fact]
+        public void BackLight_IsSetAndTheDevicesAnswerGivenBack()
+        {
+            MobileDevice.Fresh();
+            Assert.True(BackLight.SetBackLightState(BackLight.VIDEO_POWER_STATE.VideoPowerStandBy));
+            Assert.Equal(BackLight.VIDEO_POWER_STATE.VideoPowerStandBy, BackLight.GetBackLightState());
+        }
     }
 }

@@ -310,8 +310,9 @@ namespace WindowsMobile
             if (data != null && data.Length > 0)
             {
                 WindowsCE.CommandHelper.ByteReader reader = new WindowsCE.CommandHelper.ByteReader(ref data);             
+                // A nonzero status Int32 from the device means the state was set.
+                return reader.ReadInt32() != 0;
             }
-            // Returns false whatever the device replies.
             return false;
         }
     }

@@ -174,7 +174,7 @@ namespace MobileSyncGuide
                                 }
                                 dr["StartTime"] = startDate;
                                 dr["EndTime"] = endDate;
-                                // Non-recurring entries store -1. Import casts it back, and no
+                                // Non-recurring entries store -1. Import leaves it out, and no
                                 // switch case matches it.
                                 dr["RecurrenceType"] = Convert.ToInt32(app.Value.RecurrencePattern.RecurrenceType);
 
@@ -416,6 +416,7 @@ namespace MobileSyncGuide
                                     // time of day, which reverses the combination made on export.
                                     appItem.RecurrencePattern.PatternStartDate = Convert.ToDateTime(dr["StartTime"].ToString()).Date;
                                     appItem.RecurrencePattern.StartTime = Convert.ToDateTime(dr["StartTime"].ToString());
+                                    appItem.StartDate = appItem.RecurrencePattern.StartTime;
                                     // If NoEndDate is DBNull, neither PatternEndDate nor EndDate
                                     // is set.
                                     if (!Convert.IsDBNull(dr["NoEndDate"]))
@@ -430,6 +431,7 @@ namespace MobileSyncGuide
                                         {
                                             appItem.RecurrencePattern.NoEndDate = true;
                                             appItem.EndDate = Convert.ToDateTime(dr["EndTime"].ToString());
+                                            appItem.RecurrencePattern.EndTime = appItem.EndDate;
                                         }
                                     }
                                                
@@ -449,9 +451,8 @@ namespace MobileSyncGuide
                                     appItem.ReminderMinutesBeforeStart = Convert.ToInt32(dr["Reminder"].ToString());
                                 }
 
-                                // This also runs for non-recurring rows, so -1 is cast to
-                                // RecurrenceType and assigned.
-                                if (dr["RecurrenceType"].ToString() != string.Empty)
+                                // Only a recurring row has a type: the -1 of the others is left out.
+                                if (appItem.IsRecurring && dr["RecurrenceType"].ToString() != string.Empty)
                                 {
                                     appItem.RecurrencePattern.RecurrenceType = (RecurrenceType)Convert.ToInt32(dr["RecurrenceType"].ToString());
                                 }

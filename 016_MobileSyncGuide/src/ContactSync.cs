@@ -347,13 +347,17 @@ namespace MobileSyncGuide
                         {
                             foreach (EmailAddress email in card.EmailAddresses)
                             {
+                                // The mirror of the export: INTERNET is Email1, AOL Email2, no type Email3.
                                 EmailAddressType_enum type = email.EmailType;
-                                cotact.Email1Address = email.Email;
                                 if ((type & EmailAddressType_enum.INTERNET) == EmailAddressType_enum.INTERNET)
+                                {
+                                    cotact.Email1Address = email.Email;
+                                }
+                                else if ((type & EmailAddressType_enum.AOL) == EmailAddressType_enum.AOL)
                                 {
                                     cotact.Email2Address = email.Email;
                                 }
-                                if ((type & EmailAddressType_enum.AOL) == EmailAddressType_enum.AOL)
+                                else
                                 {
                                     cotact.Email3Address = email.Email;
                                 }

@@ -63,10 +63,15 @@ namespace MobileSyncGuide
 								// text on import. An empty body leaves the content cell null.
 								item["content"] = Text2Html(task.Body);
 							}
-							// Value is read without a null check, so every task must have a start
-							// date and a due date.
-							item["creationdate"] = task.StartDate.Value;
-							item["duedate"] = task.DueDate.Value;
+							// A task without a start or due date leaves that cell null.
+							if (task.StartDate.HasValue)
+							{
+								item["creationdate"] = task.StartDate.Value;
+							}
+							if (task.DueDate.HasValue)
+							{
+								item["duedate"] = task.DueDate.Value;
+							}
 							item["isrecurring"] = Convert.ToInt32(task.IsRecurring);
 							item["recurrencetype"] = Convert.ToInt32(task.RecurrencePattern.RecurrenceType);
 							item["reminderset"] = Convert.ToInt32(task.ReminderSet);
@@ -135,23 +140,15 @@ namespace MobileSyncGuide
 						String value = FormatNotes(Convert.ToString(rowNote["content"]));
 						item.Body = value;
 
-						// A null cell gives an empty string, so a missing start date falls back to
-						// now and a missing due date to the start date.
+						// A null cell gives an empty string: a task exported without a start or
+						// due date comes back without it.
 						if (!String.IsNullOrEmpty(rowNote["creationdate"].ToString()))
 						{
 							item.StartDate = Convert.ToDateTime(rowNote["creationdate"].ToString());
 						}
-						else
-						{
-							item.StartDate = DateTime.Now;
-						}
 						if (!String.IsNullOrEmpty(rowNote["duedate"].ToString()))
 						{
 							item.DueDate = Convert.ToDateTime(rowNote["duedate"].ToString());
-						}
-						else
-						{
-							item.DueDate = item.StartDate;
 						}
 						if (!Convert.IsDBNull(rowNote["isrecurring"]))
 						{

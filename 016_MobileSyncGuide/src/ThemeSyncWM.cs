@@ -73,7 +73,7 @@ namespace MobileSyncGuide
 						{
 							// The file goes beside the "\Theme" folder: for "C:\Backup\Theme",
 							// "C:\Backup\theme.dat".
-							bool saved = Common.Serialize(Path.Combine(tmpFolder.Replace("\\Theme", ""), "theme.dat"), dataTable);
+							bool saved = Common.Serialize(Path.Combine(Path.GetDirectoryName(tmpFolder), "theme.dat"), dataTable);
 
 							if (saved)
 							{

@@ -29,13 +29,13 @@ namespace MobileSyncGuide
         public WallPaperSyncWM(Device mobile, string tmpFolder)
         {
             this.mobile = mobile;
-            // tmpFolder points at the WallPaper subfolder, but the check below creates only the
-            // parent folder passed in.
+            // The WallPaper subfolder is created up front, so the current wallpaper has a place
+            // even when the device has no wallpaper folder.
             this.tmpFolder = System.IO.Path.Combine(tmpFolder, "WallPaper");
 
-            if (!System.IO.Directory.Exists(tmpFolder))
+            if (!System.IO.Directory.Exists(this.tmpFolder))
             {
-                System.IO.Directory.CreateDirectory(tmpFolder);
+                System.IO.Directory.CreateDirectory(this.tmpFolder);
             }
         }
 
@@ -90,9 +90,8 @@ namespace MobileSyncGuide
 
                     if (!args.Cancel)
                     {
-                        // Removing "\WallPaper" puts wallpaper.dat beside the WallPaper folder,
-                        // next to application.dat.
-                        bool b = Common.Serialize<DataTable>(tmpFolder.Replace("\\" + "WallPaper", "") + "\\wallpaper.dat", table);
+                        // wallpaper.dat goes beside the WallPaper folder, next to application.dat.
+                        bool b = Common.Serialize<DataTable>(Path.Combine(Path.GetDirectoryName(tmpFolder), "wallpaper.dat"), table);
                         if (b == true)
                         {
                             return true;
