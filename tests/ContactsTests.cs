@@ -243,6 +243,21 @@ namespace Tests
 
     public class ContactCardTests
     {
+        [Fact]
+        public void FieldTypeDialog_KeepsTheTypeOnCancelAndTakesTheChoiceOnOk()
+        {
+            using (var dialog = new Contacts::PriviZo.Plugin.Controls.SelControlTypeForm())
+            {
+                dialog.Show();
+                Host.Field<RadioButton>(dialog, "radioButton3").Checked = true;
+                Host.Field<Button>(dialog, "button2").PerformClick();
+                Assert.Equal((Contacts::PriviZo.Plugin.ControlType)0, dialog.ControlType);
+                Host.Field<RadioButton>(dialog, "radioButton2").Checked = true;
+                Host.Field<Button>(dialog, "button1").PerformClick();
+                Assert.Equal((Contacts::PriviZo.Plugin.ControlType)1, dialog.ControlType);
+            }
+        }
+
         private static void Click(Control control, Point at)
         {
             typeof(Control).GetMethod("OnMouseClick", BindingFlags.NonPublic | BindingFlags.Instance)

@@ -85,6 +85,14 @@ namespace Tests
                 Assert.Equal("Contacts", form.lblMain.Text);
                 Assert.Equal("75%", form.lblSubPersent.Text);
                 Assert.True(form.pnlSub.Visible);
+                // Readable: the transparent form is filled with the control colour, each bar below its label.
+                using (System.Drawing.Bitmap shot = new System.Drawing.Bitmap(form.Width, form.Height))
+                {
+                    form.DrawToBitmap(shot, new System.Drawing.Rectangle(0, 0, form.Width, form.Height));
+                    Assert.Equal(System.Drawing.SystemColors.Control.ToArgb(), shot.GetPixel(form.ClientSize.Width - 5, form.ClientSize.Height / 2).ToArgb());
+                }
+                Assert.True(form.progressMain.Top >= form.lblMain.Bottom && form.progressMain.Bottom <= form.pnlSub.Top);
+                Assert.True(form.progressSub.Top >= form.lblSub.Bottom);
                 Click(form.btn_exit);
                 Assert.False(form.Visible);
             }
@@ -131,9 +139,9 @@ namespace Tests
         {
             using (Form host = new Form())
             {
-                ndTextn box = new ndTextn { ndDecimalCount = 1 };
+                ndTextn box = new ndTextn { ndDecimalCount = 2 };
                 host.Controls.Add(box);
-                foreach (char c in "-12a.5.-")
+                foreach (char c in "-12a.5.-3x7")
                 {
                     KeyPressEventArgs e = new KeyPressEventArgs(c);
                     typeof(TextBox).GetMethod("OnKeyPress", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(box.m_TextBox, new object[] { e });
@@ -142,8 +150,8 @@ namespace Tests
                         box.m_TextBox.SelectedText = c.ToString();
                     }
                 }
-                Assert.Equal("-12.5", box.Text);
-                Assert.Equal(-12.5, box.ndTextBind);
+                Assert.Equal("-12.53", box.Text);
+                Assert.Equal(-12.53, box.ndTextBind);
             }
         }
 

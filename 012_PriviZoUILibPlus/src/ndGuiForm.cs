@@ -123,6 +123,19 @@ namespace PriviZo.UILibPlus
         #endregion
 
         #region Overrides and handlers
+        /// <summary>
+        /// A window has nothing behind it: a transparent back colour of the form itself is filled
+        /// with the control colour, as Windows does, and the controls on it show that.
+        /// </summary>
+        protected override void OnPaintBackground(PaintEventArgs e)
+        {
+            if (TopLevel && BackColor.A < 255)
+            {
+                e.Graphics.Clear(SystemColors.Control);
+            }
+            base.OnPaintBackground(e);
+        }
+
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);

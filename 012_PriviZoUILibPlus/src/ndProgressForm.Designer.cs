@@ -56,7 +56,7 @@ namespace PriviZo.UILibPlus
             this.pnlMain.Controls.Add(this.lblMainPersent);
             this.pnlMain.Location = new System.Drawing.Point(12, 38);
             this.pnlMain.Name = "pnlMain";
-            this.pnlMain.Size = new System.Drawing.Size(470, 110);
+            this.pnlMain.Size = new System.Drawing.Size(476, 120);
             this.pnlMain.TabIndex = 0;
             this.pnlMain.Text = "Panel1";
             // 
@@ -69,7 +69,8 @@ namespace PriviZo.UILibPlus
             this.progressMain.ndPadding = new System.Windows.Forms.Padding(0);
             this.progressMain.ndRight = PriviZo.AutoScale.AlignStyle.NONE;
             this.progressMain.Position = 0;
-            this.progressMain.Size = new System.Drawing.Size(452, 31);
+            this.progressMain.Location = new System.Drawing.Point(9, 30);
+            this.progressMain.Size = new System.Drawing.Size(340, 20);
             this.progressMain.Style = ndProgressBar.Styles.Native;
             this.progressMain.TabIndex = 11;
             this.progressMain.Text = "ndProgressBar1";
@@ -78,7 +79,7 @@ namespace PriviZo.UILibPlus
             // 
             this.pnlMainCmd.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             this.pnlMainCmd.Controls.Add(this.btnMain);
-            this.pnlMainCmd.Location = new System.Drawing.Point(187, 43);
+            this.pnlMainCmd.Location = new System.Drawing.Point(360, 22);
             this.pnlMainCmd.Name = "pnlMainCmd";
             this.pnlMainCmd.Size = new System.Drawing.Size(100, 35);
             this.pnlMainCmd.TabIndex = 12;
@@ -116,16 +117,16 @@ namespace PriviZo.UILibPlus
             this.pnlSub.Controls.Add(this.pnlSubCmd);
             this.pnlSub.Controls.Add(this.lblSub);
             this.pnlSub.Controls.Add(this.progressSub);
-            this.pnlSub.Location = new System.Drawing.Point(15, 34);
+            this.pnlSub.Location = new System.Drawing.Point(9, 60);
             this.pnlSub.Name = "pnlSub";
-            this.pnlSub.Size = new System.Drawing.Size(446, 76);
+            this.pnlSub.Size = new System.Drawing.Size(461, 60);
             this.pnlSub.TabIndex = 3;
             // 
             // lblSubPersent
             // 
             this.lblSubPersent.BackColor = System.Drawing.Color.Transparent;
             this.lblSubPersent.Font = new System.Drawing.Font("微软雅黑", 10f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.lblSubPersent.Location = new System.Drawing.Point(396, 0);
+            this.lblSubPersent.Location = new System.Drawing.Point(290, 6);
             this.lblSubPersent.Name = "lblSubPersent";
             this.lblSubPersent.Size = new System.Drawing.Size(50, 20);
             this.lblSubPersent.TabIndex = 9;
@@ -136,7 +137,7 @@ namespace PriviZo.UILibPlus
             // 
             this.pnlSubCmd.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             this.pnlSubCmd.Controls.Add(this.btnSub);
-            this.pnlSubCmd.Location = new System.Drawing.Point(175, 35);
+            this.pnlSubCmd.Location = new System.Drawing.Point(351, 20);
             this.pnlSubCmd.Name = "pnlSubCmd";
             this.pnlSubCmd.Size = new System.Drawing.Size(97, 35);
             this.pnlSubCmd.TabIndex = 3;
@@ -176,7 +177,8 @@ namespace PriviZo.UILibPlus
             this.progressSub.ndPadding = new System.Windows.Forms.Padding(0);
             this.progressSub.ndRight = PriviZo.AutoScale.AlignStyle.NONE;
             this.progressSub.Position = 0;
-            this.progressSub.Size = new System.Drawing.Size(446, 25);
+            this.progressSub.Location = new System.Drawing.Point(0, 28);
+            this.progressSub.Size = new System.Drawing.Size(340, 20);
             this.progressSub.TabIndex = 5;
             this.progressSub.Text = "ndProgressBar1";
             // 
@@ -184,7 +186,7 @@ namespace PriviZo.UILibPlus
             // 
             this.lblMainPersent.BackColor = System.Drawing.Color.Transparent;
             this.lblMainPersent.Font = new System.Drawing.Font("微软雅黑", 10f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.lblMainPersent.Location = new System.Drawing.Point(408, 8);
+            this.lblMainPersent.Location = new System.Drawing.Point(299, 8);
             this.lblMainPersent.Name = "lblMainPersent";
             this.lblMainPersent.RightToLeft = System.Windows.Forms.RightToLeft.Yes;
             this.lblMainPersent.Size = new System.Drawing.Size(50, 20);
@@ -257,7 +259,7 @@ namespace PriviZo.UILibPlus
             // 
             this.btn_exit.BackColor = System.Drawing.Color.Transparent;
             this.btn_exit.ForeColor = System.Drawing.Color.White;
-            this.btn_exit.Location = new System.Drawing.Point(322, 35);
+            this.btn_exit.Location = new System.Drawing.Point(370, 160);
             this.btn_exit.Name = "btn_exit";
             this.btn_exit.ndBackImage = null;
             this.btn_exit.ndDockStyle = System.Windows.Forms.DockStyle.None;
@@ -279,7 +281,7 @@ namespace PriviZo.UILibPlus
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             this.BackColor = System.Drawing.Color.Transparent;
-            this.ClientSize = new System.Drawing.Size(500, 164);
+            this.ClientSize = new System.Drawing.Size(500, 200);
             this.Controls.Add(this.btn_exit);
             this.Controls.Add(this.pnlMain);
             this.Controls.Add(this.tlpnlMain);

@@ -8,7 +8,8 @@ namespace PriviZo.UILibPlus
 	{
 		/// <summary>
 		/// Only a number gets in: digits, one decimal point when decimals are allowed (and the
-		/// point is not barred), and a leading minus when negatives are allowed.
+		/// point is not barred), no more decimals than ndDecimalCount, and a leading minus when
+		/// negatives are allowed.
 		/// </summary>
 		private void nText_KeyPress(object sender, KeyPressEventArgs e)
 		{
@@ -18,14 +19,17 @@ namespace PriviZo.UILibPlus
 				return;
 			}
 			string text = this.Text;
+			int point = text.IndexOf('.');
+			int after = text.Length - this.SelectionStart - m_TextBox.SelectionLength;
 			bool ok;
 			if (char.IsDigit(c))
 			{
-				ok = text.Length - m_TextBox.SelectionLength < m_MaxLength;
+				ok = text.Length - m_TextBox.SelectionLength < m_MaxLength
+					&& (point < 0 || this.SelectionStart <= point || text.Length - point - 1 - m_TextBox.SelectionLength < m_DecCount);
 			}
 			else if (c == '.')
 			{
-				ok = m_DecCount > 0 && m_KeysFunType != NotKeyInCodeEnum.DotNot && text.IndexOf('.') < 0;
+				ok = m_DecCount > 0 && m_KeysFunType != NotKeyInCodeEnum.DotNot && point < 0 && after <= m_DecCount;
 			}
 			else if (c == '-')
 			{

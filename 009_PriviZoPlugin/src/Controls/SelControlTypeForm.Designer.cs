@@ -24,7 +24,6 @@ namespace PriviZo.Plugin.Controls
                 choices[i].Text = kind.ToString();
                 choices[i].Location = new System.Drawing.Point(16, 20 + i * 24);
                 choices[i].AutoSize = true;
-                choices[i].CheckedChanged += (s, e) => { if (((System.Windows.Forms.RadioButton)s).Checked) this.type = kind; };
                 this.groupBox1.Controls.Add(choices[i]);
             }
             this.radioButton1.Checked = true;
@@ -34,6 +33,7 @@ namespace PriviZo.Plugin.Controls
             this.button1.Location = new System.Drawing.Point(56, 146);
             this.button1.Text = "#确定";
             this.button1.DialogResult = System.Windows.Forms.DialogResult.OK;
+            this.button1.Click += (s, e) => this.type = (ControlType)System.Array.FindIndex(choices, c => c.Checked);
             this.button1.Click += new System.EventHandler(this.button1_Click);
             this.button2.Location = new System.Drawing.Point(137, 146);
             this.button2.Text = "#取消";
