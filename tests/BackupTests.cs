@@ -21,6 +21,12 @@ namespace Tests
         /// </summary>
         private static string BackUp(Host host, string memo)
         {
+            StartBackUp(host, memo);
+            return Common.Deserialize<List<string>>(Path.Combine(Host.BackupRoot, "BackupInfo")).Last();
+        }
+
+        private static void StartBackUp(Host host, string memo)
+        {
             ((Button)host.Find("Backup.Text")).PerformClick();
             Application.DoEvents();
             BackupForm form = Application.OpenForms.OfType<BackupForm>().Single();
@@ -36,7 +42,6 @@ namespace Tests
             Host.Field<TextBox>(form, "txtMemo").Text = memo;
             Host.Click(Host.Field<Control>(form, "btn_Ok"));
             form.Close();
-            return Common.Deserialize<List<string>>(Path.Combine(Host.BackupRoot, "BackupInfo")).Last();
         }
 
         private static AlarmProvider Alarms(Host host)
@@ -206,19 +211,7 @@ namespace Tests
                     File.WriteAllText(Path.Combine(many, i + ".txt"), "x");
                 }
                 Host.WhenOpen<ProgressForm>(progress => Host.Click(Host.Field<Control>(progress, "btnCancel")));
-                ((Button)host.Find("Backup.Text")).PerformClick();
-                Application.DoEvents();
-                BackupForm form = Application.OpenForms.OfType<BackupForm>().Single();
-                Host.WhenOpen<AndroidBrowser>(browser =>
-                {
-                    TreeView tree = Host.Field<TreeView>(browser, "tvPhoneFile");
-                    tree.Nodes.Find("/sdcard", true)[0].Expand();
-                    tree.SelectedNode = tree.Nodes.Find("/sdcard/DCIM", true)[0];
-                    Host.Click(Host.Field<Control>(browser, "btnOK"));
-                });
-                Host.Click(Host.Field<Control>(form, "btnAdd"));
-                Host.Click(Host.Field<Control>(form, "btn_Ok"));
-                form.Close();
+                StartBackUp(host, "");
                 Assert.Empty(Directory.GetDirectories(Host.BackupRoot));
                 Assert.Empty(Common.Deserialize<List<string>>(Path.Combine(Host.BackupRoot, "BackupInfo")) ?? new List<string>());
             }
