@@ -360,8 +360,11 @@ namespace PriviZo.Plugin
                 foreach (PostalAddress address in contact.PostalAddresses)
                 {
                     DeliveryAddressType_enum kind;
-                    card.Addresses.Add(AddressKinds.TryGetValue(address.Type, out kind) ? kind : default(DeliveryAddressType_enum), string.Empty, string.Empty, address.Street, address.City, address.State, address.ZipCode, string.Empty);
-                    card.Addresses.Last().Label = address.DisplayAddress;
+                    card.Addresses.Add(new DeliveryAddress
+                    {
+                        AddressType = AddressKinds.TryGetValue(address.Type, out kind) ? kind : default(DeliveryAddressType_enum),
+                        Street = address.Street, Locality = address.City, Region = address.State, PostalCode = address.ZipCode, Label = address.DisplayAddress,
+                    });
                 }
                 contact.Notes.ForEach(note => card.Notes.Add(note.Data));
                 contact.NickNames.ForEach(nick => card.NickNames.Add(nick.Data));
