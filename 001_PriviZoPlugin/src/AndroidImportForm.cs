@@ -403,6 +403,10 @@ namespace PriviZo.Plugin
 	    }
         private void iPhoneImportForm_FormClosing(object sender, FormClosingEventArgs e)
 		{
+			if (android != null)
+			{
+				android.Connect -= ConnectedEvent;
+			}
 			try
 			{
 				// The temporary data folder is removed on every close, whether the restore
@@ -859,6 +863,7 @@ namespace PriviZo.Plugin
 			// Step 2 must be set before DoNext so that Cancel during the restore flags isCancel
 			// instead of closing the form mid-sync.
 			mintStep = 2;
+			isCancel = false;
 			SwitchViewPanel();
 			DoNext();
 		}
