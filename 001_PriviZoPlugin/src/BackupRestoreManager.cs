@@ -57,6 +57,7 @@ namespace PriviZo.Plugin
         {
             restoreInfos = new List<IRestoreInfo>();
             String rootPath = Path.GetDirectoryName(DefaultBackupPath);
+            if (!Directory.Exists(rootPath)) return;
             String[] files= Directory.GetDirectories(rootPath);
             foreach (String devicePath in files)
             {
