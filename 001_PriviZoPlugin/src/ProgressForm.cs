@@ -248,9 +248,12 @@ namespace PriviZo.Plugin
         /// </summary>
         protected override void OnClosed(EventArgs e)
         {
-            manager.RestoreSubProgress -= ExportSubProgress;
-            manager.RestoreMainProgress -= ExportMainProgress;
-            manager.RestoreMainCompleted -= ExportCompleted;
+            if (manager != null)
+            {
+                manager.RestoreSubProgress -= ExportSubProgress;
+                manager.RestoreMainProgress -= ExportMainProgress;
+                manager.RestoreMainCompleted -= ExportCompleted;
+            }
             base.OnClosed(e);
         }
 
@@ -263,6 +266,11 @@ namespace PriviZo.Plugin
 
         private void ExportSubProgress(object sender, ProgressEventArgs args)
         {
+            if (this.InvokeRequired)
+            {
+                this.Invoke(new ThreadInvoke(delegate { ExportSubProgress(sender, args); }));
+                return;
+            }
             if (isCancel)
             {
                 // Setting Cancel on the args tells the raiser to stop. The form then closes
