@@ -33,6 +33,7 @@ namespace PriviZo.Plugin
             }
             e.Cancel = isCancel;
             e.Skip = isJump;
+            isJump = false;
             if (this.InvokeRequired)
             {
                 MethodInvoker invoker = delegate
