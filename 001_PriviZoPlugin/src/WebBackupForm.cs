@@ -326,6 +326,10 @@ namespace PriviZo.Plugin
                         DoCreate();
                         isCancel = true;break;
                     case"restore":
+                        if (!IsServerUrl(strUrl))
+                        {
+                            return true;
+                        }
                         if (DialogResult.Cancel == MessageBox.Show(_languageService.GetString("WebBackup.Message.IsRestore"), _languageService.GetString("Common.Message.Info"), MessageBoxButtons.OKCancel, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1))
                         {
                             return true;
@@ -337,6 +341,10 @@ namespace PriviZo.Plugin
                         isCancel = true;
                         break;
                     case "restoreItem":
+                        if (!IsServerUrl(strUrl))
+                        {
+                            return true;
+                        }
                         if (MessageBox.Show(_languageService.GetString("WebBackup.Message.IsRestore"), _languageService.GetString("Common.Message.Info"), MessageBoxButtons.OKCancel, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1) == DialogResult.Cancel)
                         {
                             return true;
@@ -366,6 +374,20 @@ namespace PriviZo.Plugin
                 }
             }
             return isCancel;
+        }
+
+        private bool IsServerUrl(string strUrl)
+        {
+            Uri target, server;
+            if (!Uri.TryCreate(strUrl, UriKind.Absolute, out target))
+            {
+                return false;
+            }
+            if (Uri.TryCreate(WebUrl.backupUrl, UriKind.Absolute, out server) && string.Equals(target.Host, server.Host, StringComparison.OrdinalIgnoreCase))
+            {
+                return true;
+            }
+            return Uri.TryCreate(WebUrl.webUrl, UriKind.Absolute, out server) && string.Equals(target.Host, server.Host, StringComparison.OrdinalIgnoreCase);
         }
 
         private string GetQurey(string strUrl)
@@ -780,8 +802,10 @@ namespace PriviZo.Plugin
                 return;
 
             }
-            catch
+            catch (Exception ex)
             {
+                isCancel = true;
+                MessageBox.Show(ex.Message, _languageService.GetString("Common.Message.Info"), MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
 
         }
@@ -943,8 +967,9 @@ namespace PriviZo.Plugin
 
                 Thread.Sleep(1000);
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message, _languageService.GetString("Common.Message.Info"), MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
             finally
             {
@@ -1191,7 +1216,16 @@ namespace PriviZo.Plugin
             System.Net.WebClient wClient = new System.Net.WebClient();
             string infoUrl = GetDownloadUrl(baseUrl, downloadUrlInfo);
             string fileInfo = GetPcFilePath(downloadUrlInfo);
-            Byte[] mbyData = wClient.DownloadData(infoUrl);
+            Byte[] mbyData;
+            try
+            {
+                mbyData = wClient.DownloadData(infoUrl);
+            }
+            catch (WebException ex)
+            {
+                MessageBox.Show(ex.Message, _languageService.GetString("Common.Message.Info"), MessageBoxButtons.OK, MessageBoxIcon.Information);
+                return;
+            }
 
             using (FileStream fs = new FileStream(fileInfo, FileMode.OpenOrCreate))
             {
