@@ -138,14 +138,17 @@ namespace WindowsMobile
           if (agent == Agents.AgentExe)
           {
             Device.Instance.RAPI.CreateProcess(agentDevicePath, "-q");
-            while (FileDevice.Exists(agentDevicePath))
+            int deleteTimes = 0;
+            while (FileDevice.Exists(agentDevicePath) && deleteTimes < 5)
             {
+              deleteTimes++;
               try
               {
                 FileDevice.Delete(agentDevicePath);
               }
               catch
               {
+                System.Threading.Thread.Sleep(50);
               }
             }
           }
