@@ -33,12 +33,12 @@ namespace WindowsMobile
             for( int pos = 0; pos < properties2.Length; ++pos)
             {
                 System.Reflection.MethodInfo m = properties1[pos].GetSetMethod();
-                // Copying stops at the first property without a setter, so every property after it
-                // in reflection order is left at its default. Read-only properties such as Image
-                // and SIMPhone can therefore end the copy early.
+                // Properties without a setter are skipped, and copying goes on with the rest.
+                // Read-only properties such as Image and SIMPhone are therefore not copied
+                // themselves.
                 if( m == null)
                 {
-                    break;
+                    continue;
                 }
                 else
                 {
