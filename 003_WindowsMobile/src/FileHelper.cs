@@ -705,7 +705,7 @@ namespace WindowsMobile
                 }
                 #endregion
 
-                sourceFileStream = new FileStream(sourceFileName, FileMode.Open);
+                sourceFileStream = new FileStream(sourceFileName, FileMode.Open, FileAccess.Read);
                 #region Get to copy the file size
                 /**
                  * Get to copy the file size
@@ -767,7 +767,7 @@ namespace WindowsMobile
                     {
                         numberOfBytesRead = sourceFileStream.Read(buffer, 0, buffer.Length);
                     }
-                    catch (Exception) { numberOfBytesRead = 0; }
+                    catch (Exception) { numberOfBytesRead = 0; throw; }
                 }
                 // The handle has to be closed before SetDeviceFileTime reopens the file for
                 // writing.
