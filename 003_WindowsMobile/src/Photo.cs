@@ -142,12 +142,15 @@ namespace WindowsMobile
             {
                 try
                 {
-                    System.IO.Stream stream = new System.IO.MemoryStream(thumbData);
-                    // The image is cloned because GDI+ needs the source stream for as long as the
-                    // image exists. The clone no longer needs the MemoryStream. Returns null if
-                    // the data is not a readable image.
-                    System.Drawing.Image newbmp = System.Drawing.Image.FromStream(stream).Clone() as System.Drawing.Image;
-                    return newbmp;
+                    using (System.IO.Stream stream = new System.IO.MemoryStream(thumbData))
+                    using (System.Drawing.Image original = System.Drawing.Image.FromStream(stream))
+                    {
+                        // The image is cloned because GDI+ needs the source stream for as long as the
+                        // image exists. The clone no longer needs the MemoryStream. Returns null if
+                        // the data is not a readable image.
+                        System.Drawing.Image newbmp = original.Clone() as System.Drawing.Image;
+                        return newbmp;
+                    }
                 }
                 catch (Exception ex)
                 {
