@@ -104,13 +104,22 @@ namespace WindowsMobile
       {
         try
         {
-          foreach (ClientSocket clientSocket in listNDSocket)
+          ClientSocket[] snapshot;
+          lock (listNDSocket)
+          {
+            snapshot = listNDSocket.ToArray();
+          }
+          foreach (ClientSocket clientSocket in snapshot)
           {
             if (clientSocket.workSocket != null)
             {
               if (!clientSocket.workSocket.Connected && OnClientDisconnected != null)
               {
                 OnClientDisconnected(clientSocket, EventArgs.Empty);
+                lock (listNDSocket)
+                {
+                  listNDSocket.Remove(clientSocket);
+                }
               }
             }
           }
@@ -265,7 +274,14 @@ namespace WindowsMobile
         return;
       }
 
-      listener.BeginAccept(new AsyncCallback(ConnectCallback), listener);
+      try
+      {
+        listener.BeginAccept(new AsyncCallback(ConnectCallback), listener);
+      }
+      catch (ObjectDisposedException)
+      {
+        return;
+      }
 
       ClientSocket cs = new ClientSocket();
 
@@ -274,7 +290,10 @@ namespace WindowsMobile
         Socket handle = listener.EndAccept(result);
         cs.workSocket = handle;
 
-        listNDSocket.Add(cs);
+        lock (listNDSocket)
+        {
+          listNDSocket.Add(cs);
+        }
 
         if (OnAcceptConnected != null)
         {
@@ -303,13 +322,15 @@ namespace WindowsMobile
             {
               break;
             }
-            do
-            {
-            } while (cs.workSocket.Available < headSize);
-
             byte[] head = new byte[headSize];
-            int recSize = cs.workSocket.Receive(head);
-            if (recSize == 0)
+            int recSize = 0;
+            while (recSize < headSize)
+            {
+              int gotHead = cs.workSocket.Receive(head, recSize, headSize - recSize, SocketFlags.None);
+              if (gotHead == 0) break;
+              recSize += gotHead;
+            }
+            if (recSize < headSize)
             {
               break;
             }
@@ -328,10 +349,13 @@ namespace WindowsMobile
               }
 
               byte[] data = new byte[dataSize];
-              do
+              int dataRecSize = 0;
+              while (dataRecSize < dataSize)
               {
-              } while (cs.workSocket.Available < dataSize);
-              int dataRecSize = cs.workSocket.Receive(data);
+                int gotData = cs.workSocket.Receive(data, dataRecSize, dataSize - dataRecSize, SocketFlags.None);
+                if (gotData == 0) break;
+                dataRecSize += gotData;
+              }
               if (dataRecSize == dataSize)
               {
                 if (OnReceiveCompleted != null)
@@ -370,6 +394,9 @@ namespace WindowsMobile
         {
           OnSocketError(cs, e.SocketErrorCode);
         }
+      }
+      catch (ObjectDisposedException)
+      {
       }
 
 
