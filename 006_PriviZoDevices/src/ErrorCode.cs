@@ -16,7 +16,7 @@ namespace PriviZo.Devices {
         RemoteFileNotExists = 0x384,
         LocalFileNotExists = 0x3e8,
         CantReadFile = 0x44c,
-        CantWriteFile = 0x578,
+        CantWriteFile = 0x5dc,
         NoEnoughSpace = 0x4b0,
         CantCreatRemoteDirectory = 0x514,
         CantStartServer = 0x578
