@@ -34,6 +34,7 @@ namespace PriviZo.Plugin {
 			m_backColor = Color.White;
 			m_textColor = Color.Black;
 			m_font = new Font(m_calendar.Font.FontFamily.Name, 8.25f, FontStyle.Regular);
+			m_region = new Region(m_rect);
 		}
 		#endregion
 
@@ -91,7 +92,7 @@ namespace PriviZo.Plugin {
 		#region IDisposable Members
 
 		public void Dispose() {
-			// Throws if m_region was never assigned.
+			// Releases the region assigned in the constructor.
 			this.m_region.Dispose();
 		}
 		#endregion
