@@ -151,8 +151,8 @@ namespace PriviZo.Plugin
             if (item == null) { return; }
             if (list.Contains(item)) { return; }
 
-            // The item is stored before its key is checked, so OnKeyChange sees it and a duplicate
-            // key throws with the item already in the list.
+            // The item is stored before its key is checked, so OnKeyChange sees it; a duplicate
+            // key removes it again before the exception propagates.
             list.Add(item);
             if (string.IsNullOrEmpty(item.Key))
             {
@@ -166,7 +166,15 @@ namespace PriviZo.Plugin
             }
             else
             {
-                OnKeyChange(item.Key);
+                try
+                {
+                    OnKeyChange(item.Key);
+                }
+                catch
+                {
+                    list.Remove(item);
+                    throw;
+                }
             }
 
             DoAdd(item);
