@@ -336,11 +336,11 @@ namespace PriviZo.Plugin
 
         #region 事件重写
         /// <summary>
-        /// The base call is left out, so SizeChanged and Resize handlers on this panel are not
-        /// raised, and it only repaints.
+        /// Raises SizeChanged and Resize through the base handler, then repaints.
         /// </summary>
         protected override void OnSizeChanged(EventArgs e)
         {
+            base.OnSizeChanged(e);
             Invalidate();
         }
         #endregion        
