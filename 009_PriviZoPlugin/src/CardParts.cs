@@ -89,6 +89,11 @@ namespace PriviZo.Plugin
         /// </summary>
         protected override void OnLayoutChildren()
         {
+            // The base constructor sets Height, which lays the row out before childs exists.
+            if (childs == null)
+            {
+                return;
+            }
             int rowHeight = 22;
             int right = canRemoveWidth();
             for (int row = 0; row < Math.Max(rowCount, 1); row++)

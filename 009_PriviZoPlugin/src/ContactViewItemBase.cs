@@ -75,11 +75,17 @@ namespace PriviZo.Plugin
         [DefaultValue(28)]
         public int Height
         {
-            // This hides Control.Height with an auto-property. Setting it does not resize the
-            // control, and the DefaultValue of 28 only affects the designer; the real value starts
-            // at 0.
-            get;
-            set;
+            // This hides Control.Height and forwards to it, so setting it resizes the control and
+            // runs OnHeightChanged. The DefaultValue of 28 only affects the designer.
+            get { return base.Height; }
+            set
+            {
+                if (base.Height != value)
+                {
+                    base.Height = value;
+                    OnHeightChanged();
+                }
+            }
         }
 
         /// <summary>
