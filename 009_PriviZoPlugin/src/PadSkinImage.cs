@@ -20,6 +20,7 @@ namespace PriviZo.Plugin
         public Padding Padding
         {
             get { return padding; }
+            set { padding = value; }
         }
     }
 }
