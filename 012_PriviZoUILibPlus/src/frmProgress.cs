@@ -37,6 +37,7 @@ namespace PriviZo.UILibPlus
             // Shown is hooked before InitializeComponent; it only fires once the form is
             // displayed, so the order has no effect here.
             InitializeComponent();
+            worker.WorkerSupportsCancellation = true;
             lastPercents = 0;
             ndSplit = "178,61,24,56";
             _reporter = reporter;
