@@ -292,13 +292,14 @@ namespace PriviZo.UILibPlus
 
 		public string[] Lines
 		{
-			get;
+			get { return m_TextBox.Lines; }
 		}
 
 		[Category("Behavior"), DefaultValue(false), Description("控制编辑控制项的文字是否可以扩展成ㄧ行以上。")]
 		public bool Multiline
 		{
-			get;set;
+			get { return m_TextBox.Multiline; }
+			set { m_TextBox.Multiline = value; }
 		}
 
 		[Category("Behavior"), DefaultValue('\0')]
@@ -313,7 +314,8 @@ namespace PriviZo.UILibPlus
 		[Category("Behavior"), DefaultValue(false)]
 		public bool ReadOnly
 		{
-			get;set;
+			get { return m_TextBox.ReadOnly; }
+			set { m_TextBox.ReadOnly = value; }
 		}
 
 		[Category("Appearance"), DefaultValue(0)]
@@ -387,7 +389,7 @@ namespace PriviZo.UILibPlus
 		[Browsable(false)]
 		public int TextLength
 		{
-			get;
+			get { return m_TextBox.TextLength; }
 		}
 
 		[Category("Behavior"), Description("表示多行编辑控制项是否自动换行。"), DefaultValue(true)]
