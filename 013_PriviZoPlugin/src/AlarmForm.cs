@@ -457,7 +457,7 @@ namespace PriviZo.Plugin
         //左线程新增
         private void btnAdd_Click(object sender, EventArgs e)
         {
-            ndPnlRight.Enabled = true;
+            ndPnlRight.Enabled = SelectedClockBoard != null;
             flPanel.Focus();
 
             AlarmInfo ai = new AlarmInfo();
