@@ -174,6 +174,7 @@ namespace MobileSyncGuide
                         catch (Exception)
                         {
                             objectAPCOPY = null;
+                            return false;
                         }
                         return true;
                     }
