@@ -141,7 +141,7 @@ namespace MobileSyncGuide
 					this.DownLoadBooks(this.deviecFolder.Book, this.tmpFolder, args);
 					// Cancel is never set by the download itself, so it depends on the handler;
 					// the history file is written only after the copy finishes.
-					if (!args.Cancel)
+					if (!args.Cancel && !args.Interrupt)
 					{
 						// The history is written as history.dat in the parent of the Books folder,
 						// beside it rather than inside it.
@@ -204,6 +204,7 @@ namespace MobileSyncGuide
 								string fileFullPath = Path.Combine(str3, str4.TrimStart(trimChars));
 								item.FileFullPath = fileFullPath;
 								item.Comment = Common.GetValue<string>(row["contentsnap"], string.Empty);
+								item.Offset = Common.GetValue<int>(row["pos"], 0);
 								// A missing or unreadable read time falls back to the moment of
 								// import.
 								item.DateTime = Common.GetValue<DateTime>(row["lastreadtimer"], DateTime.Now);
@@ -226,7 +227,7 @@ namespace MobileSyncGuide
 							this.GetPcFolderTotalFileCount(this.tmpFolder, ref totalFileCount);
 							args.Total = totalFileCount;
 							this.UpLoadBooks(bookFolder, this.tmpFolder, args);
-							if (!args.Cancel)
+							if (!args.Cancel && !args.Interrupt)
 							{
 								// Reported as succeeded: for example 10 files with 2 failures
 								// gives 8.
@@ -269,6 +270,10 @@ namespace MobileSyncGuide
 							Directory.CreateDirectory(local + "\\" + fileItem.FileName);
 						}
 						this.DownLoadBooks(fileItem.FileFullPath, local + "\\" + fileItem.FileName, args);
+						if (args.Interrupt)
+						{
+							return;
+						}
 					}
 				}
 			}
@@ -285,8 +290,8 @@ namespace MobileSyncGuide
 					if (this.syncProgressHandler != null)
 					{
 						this.syncProgressHandler(this, args);
-						// An interrupt returns only from this level; parent recursion levels go on
-						// to their own files.
+						// An interrupt returns from this level; parent recursion levels check it
+						// and return as well.
 						if (args.Interrupt)
 						{
 							return;
@@ -318,6 +323,10 @@ namespace MobileSyncGuide
 							DirectoryDevice.Create(text);
 						}
 						this.UpLoadBooks(text, folder, args);
+						if (args.Interrupt)
+						{
+							return;
+						}
 					}
 				}
 			}
@@ -343,9 +352,9 @@ namespace MobileSyncGuide
 							this.syncProgressHandler(this, args);
 							if (args.Interrupt)
 							{
-								// Break stops only the files in this folder; callers higher in the
-								// recursion keep uploading.
-								break;
+								// Return stops the files in this folder; callers higher in the
+								// recursion check it and stop as well.
+								return;
 							}
 							Application.DoEvents();
 						}
