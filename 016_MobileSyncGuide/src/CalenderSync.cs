@@ -366,7 +366,7 @@ namespace MobileSyncGuide
                                                     if (end > begin)
                                                     {
                                                         DateTime dtEnd = begin;
-                                                        while (dtEnd < end.AddDays(1))
+                                                        while (dtEnd.Date <= end.Date)
                                                         {
                                                             byweek += Math.Pow(2, (int)dtEnd.DayOfWeek);
                                                             dtEnd = dtEnd.AddDays(1);
@@ -402,7 +402,7 @@ namespace MobileSyncGuide
                                                     if (end > begin)
                                                     {
                                                         DateTime dtEnd = begin;
-                                                        while (dtEnd < end.AddDays(1))
+                                                        while (dtEnd.Date <= end.Date)
                                                         {
                                                             byweek += Math.Pow(2, (int)dtEnd.DayOfWeek);
                                                             dtEnd = dtEnd.AddDays(1);
