@@ -158,12 +158,16 @@ namespace MobileSyncGuide
                                 // Import puts it back into EndDate in the same case.
                                 if (!app.Value.RecurrencePattern.NoEndDate)
                                 {
-                                    // If PatternEndDate is null, nothing here assigns endDate.
+                                    // If PatternEndDate is null, the item's own EndDate is used.
                                     if (app.Value.RecurrencePattern.PatternEndDate != null)
                                     {
                                         DateTime enddate = app.Value.RecurrencePattern.PatternEndDate.Value;
                                         DateTime endtime = app.Value.RecurrencePattern.EndTime.Value;
                                         endDate = new DateTime(enddate.Year, enddate.Month, enddate.Day, endtime.Hour, endtime.Minute, endtime.Second);
+                                    }
+                                    else if (app.Value.EndDate != null)
+                                    {
+                                        endDate = app.Value.EndDate.Value;
                                     }
 
                                 }
