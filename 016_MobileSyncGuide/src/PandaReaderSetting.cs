@@ -299,8 +299,8 @@ namespace MobileSyncGuide
                 {
                     ValueItem vi = keyValue.Value;
                     UnicodeEncoding unicodeEncoding = new UnicodeEncoding();
-                    // If the backup had no background file name this is null and GetBytes throws.
-                    vi.ValueData = unicodeEncoding.GetBytes(pandaReaderInfo.BackgroundFileName);
+                    // If the backup had no background file name this is null and an empty name is written.
+                    vi.ValueData = unicodeEncoding.GetBytes(pandaReaderInfo.BackgroundFileName ?? string.Empty);
                     editRegBatch.EditValue(vi);
                 }
                 if (keyValue.Key.ToLower() == "backgroundcolor")
@@ -529,9 +529,9 @@ namespace MobileSyncGuide
                 {
                     DataRow dataRow = dataTableBookMark.Rows[i];
                     BookMark bookMark = new BookMark();
-                    // "bookname" holds the relative path written on export; a leading backslash
-                    // would make Path.Combine drop the folder.
-                    bookMark.BookName = Path.Combine(folder, Common.GetValue<string>(dataRow["bookname"], string.Empty));
+                    // "bookname" holds the relative path written on export; the leading backslash
+                    // is trimmed so Path.Combine keeps the folder.
+                    bookMark.BookName = Path.Combine(folder, Common.GetValue<string>(dataRow["bookname"], string.Empty).TrimStart('\\'));
                     bookMark.Chapter = Common.GetValue<int>(dataRow["chapter"], 0);
                     bookMark.Offset = Common.GetValue<int>(dataRow["offset"], 0);
                     bookMark.MarkName = Common.GetValue<string>(dataRow["markname"], string.Empty);
