@@ -357,7 +357,7 @@ namespace MobileSyncGuide
 				}
 				#endregion
 
-				if (!ee.Cancel)
+				if (!ee.Cancel && limit == 0)
 					return true;
 			}
 
