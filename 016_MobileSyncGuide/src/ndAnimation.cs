@@ -63,9 +63,9 @@ namespace MobileSyncGuide
                 if (!this.DesignMode)
                 {
                     runAnimate = new RunAnimate(StartAnimate);
-                    // Starts the animation through an asynchronous delegate, so
-                    // ImageAnimator.Animate is not called on the UI thread.
-                    runAnimate.BeginInvoke(_image, null, null);
+                    // Starts the animation synchronously, so the image is registered before
+                    // a later change of the Image property can stop it.
+                    runAnimate(_image);
                 }
             }
         }
