@@ -39,6 +39,7 @@ namespace PriviZo.UILibPlus
             this.MouseUp += new MouseEventHandler(ndGuiForm_MouseUp);
             this.MouseDown += new MouseEventHandler(ndGuiForm_MouseDown);
             this.MouseMove += new MouseEventHandler(ndGuiForm_MouseMove);
+            this.Resize += new EventHandler(MainForm_Resize);
             this.ResumeLayout(false);
         }
 
@@ -189,7 +190,7 @@ namespace PriviZo.UILibPlus
             }
         }
         /// <summary>
-        /// Not wired to Resize in InitializeComponent, so it only runs if a subclass attaches it.
+        /// Wired to Resize in InitializeComponent so the stretched background is redrawn.
         /// </summary>
         private void MainForm_Resize(object sender, EventArgs e)
         {
