@@ -14,6 +14,8 @@ namespace Feedback
         public static string GetiTunesFileName()
         {
             RegistryKey registryKey = Registry.LocalMachine.OpenSubKey("Software\\Apple Inc.\\Apple Mobile Device Support");
+            if (registryKey == null)
+                return string.Empty;
             string installDir = registryKey.GetValue("InstallDir").ToString();
             
             return Path.Combine(installDir, "bin\\iTunesMobileDevice.dll");
