@@ -1048,7 +1048,7 @@ namespace FeedbackService
         {
             if (urlUrlEncodeg)
             {
-                url = HttpUtility.UrlEncode(url);
+                url = HttpUtility.UrlPathEncode(url);
             }
 
             try
@@ -1107,7 +1107,7 @@ namespace FeedbackService
             }
             catch
             {
-                return encryptString;
+                return string.Empty;
             }
         }
 
