@@ -238,9 +238,9 @@ namespace PriviZo.zalraTra
                 }
                 else
                 {
-                    // ChangeType needs an IConvertible source; for a nullable T such as int? it
-                    // throws, so the default is returned.
-                    convertReturnValue = (T)Convert.ChangeType(dbData, typeof(T));
+                    // ChangeType needs an IConvertible source; a nullable T such as int? is
+                    // converted through its underlying type.
+                    convertReturnValue = (T)Convert.ChangeType(dbData, Nullable.GetUnderlyingType(typeof(T)) ?? typeof(T));
                 }
             }
             catch
