@@ -175,6 +175,7 @@ namespace PriviZo.zalraTra
             m_timeout = timeout;
             // Buffers below 512 bytes are raised to 512, so passing 100 reads in 512-byte chunks.
             m_buffer = buffersize < 512 ? 512 : buffersize;
+            isdone = false;
             Thread downloadthread = null;
 
             try
@@ -248,11 +249,17 @@ namespace PriviZo.zalraTra
                     webRequest = (HttpWebRequest)WebRequest.Create(m_url);
                     webRequest.Referer = "http://downloads.example";
 
-                    // AddRange takes an int here, so the resume offset is cast down; for partial
-                    // files of 2 GB or more the cast overflows.
-                    if (startpos > 0) webRequest.AddRange((int)startpos);//设置Range值,与上面的writeStream.Seek用意相同,是为了定义远程文件读取位置 
+                    // The Range header starts at the resume offset; if the server sends the whole
+                    // body instead, the partial file is restarted from zero.
+                    if (startpos > 0) webRequest.AddRange(startpos);//设置Range值,与上面的writeStream.Seek用意相同,是为了定义远程文件读取位置 
 
                     webResponse = (HttpWebResponse)webRequest.GetResponse();
+                    if (startpos > 0 && webResponse.StatusCode != HttpStatusCode.PartialContent)
+                    {
+                        writeStream.SetLength(0);
+                        writeStream.Seek(0, SeekOrigin.Begin);
+                        startpos = 0;
+                    }
 
                     // With a Range request the response reports only the remaining bytes, so the
                     // resume offset is added back. Example: 4000 bytes already on disk and a
@@ -334,15 +341,23 @@ namespace PriviZo.zalraTra
                     if (netfault)
                         BeginDownload();
                 }
-                // isdone is an instance field and is never reset, so after one success any later
-                // failure on the same instance also reaches Rename.
-                if (isdone)
+                // Only the attempt that completed moves the file into place; isdone is reset at
+                // the start of each download.
+                if (e.Success)
                 {
                     // On success, DownloadCompleted is raised only after the rename, so handlers
                     // see the final file name.
-                    Rename();
-                    if (e.Success)
-                        OnDownloadCompleted(e);
+                    try
+                    {
+                        Rename();
+                    }
+                    catch (Exception renameException)
+                    {
+                        e.DownloadException = renameException;
+                        e.Success = false;
+                        e.StateMessage = string.Empty;
+                    }
+                    OnDownloadCompleted(e);
                 }
             }
         }
@@ -369,6 +384,7 @@ namespace PriviZo.zalraTra
             }
             catch
             {
+                throw;
             }
         }
         #endregion
