@@ -38,6 +38,9 @@ namespace PriviZo.zalraTra
           dwFileAttributes, ref SHFILEINFO psfi, uint cbSizeFileInfo, uint
           uFlags);
 
+        [DllImport("user32.dll")]
+        private static extern bool DestroyIcon(IntPtr hIcon);
+
         public const uint SHGFI_ICON = 0x000000100;    // get icon
         public const uint SHGFI_DISPLAYNAME = 0x000000200;    // get display
         // name
@@ -134,8 +137,9 @@ namespace PriviZo.zalraTra
             {
                 string key = Path.GetExtension(name).ToLower();
                 if (string.IsNullOrEmpty(key)) key = "nd.empty";
-                // The cache key doesn't include size or link overlay, so the first call for an
-                // extension fixes the icon every later call gets, whatever flags they pass.
+                key += (bSmallIcon ? "|s" : "|l") + (link ? "|k" : "");
+                // The cache key includes size and link overlay, so each combination of flags
+                // for an extension is cached separately.
                 if (IconList.ContainsKey(key))
                 {
                     return IconList[key];
@@ -209,8 +213,14 @@ namespace PriviZo.zalraTra
                 MemoryStream ms = new MemoryStream();
                 img.Save(ms, ImageFormat.Bmp);
                 // Round-trips through a BMP stream into a new Bitmap to make the HICON. The handle
-                // from GetHicon is never released here.
-                return Icon.FromHandle(new Bitmap(ms).GetHicon());
+                // from GetHicon is released once the icon has been copied.
+                using (Bitmap bmp = new Bitmap(ms))
+                {
+                    IntPtr hIcon = bmp.GetHicon();
+                    Icon ret = (Icon)Icon.FromHandle(hIcon).Clone();
+                    DestroyIcon(hIcon);
+                    return ret;
+                }
             }
             catch
             {
@@ -233,11 +243,12 @@ namespace PriviZo.zalraTra
                 if (string.IsNullOrEmpty(key)) key = "nd.empty";
                 if (TypeList.ContainsKey(key)) { return TypeList[key]; }
 
-                // Creates a real empty file with the same name in the temp folder, queries it,
-                // then deletes it. Trailing backslashes are trimmed so a folder-like path still
-                // gives a file name.
+                // Creates a real empty file with the same name in the temp folder unless one is
+                // already there, queries it, then deletes only a file it created. Trailing
+                // backslashes are trimmed so a folder-like path still gives a file name.
                 string tempname = Path.GetTempPath() + Path.GetFileName(name.TrimEnd('\\'));
-                FileStream fs=File.Create(tempname);
+                bool existed = File.Exists(tempname);
+                FileStream fs = existed ? null : File.Create(tempname);
                 if (fs != null) fs.Close();
                 SHFILEINFO info = new SHFILEINFO();
                 uint ff = SHGFI_TYPENAME | SHGFI_USEFILEATTRIBUTES | SHGFI_DISPLAYNAME;
@@ -248,7 +259,7 @@ namespace PriviZo.zalraTra
                     ff);
                 // If the shell call or the delete throws, the temp file may stay behind, and the
                 // fallback name is returned without being cached.
-                System.IO.File.Delete(tempname);
+                if (!existed) System.IO.File.Delete(tempname);
                 TypeList.Add(key, info.szTypeName);
                 return info.szTypeName;
             }
