@@ -20,7 +20,7 @@ namespace PriviZo.Plugin
 
         /// <summary>
         /// The handler is attached before Initalize, so a connect raised during initialisation is
-        /// still seen. The handler is never detached here.
+        /// still seen. OnClosed detaches it.
         /// </summary>
         public BackupForm(AndroidDataRestore dataRestore)
         {
@@ -28,6 +28,12 @@ namespace PriviZo.Plugin
             this.dataRestore = dataRestore;
             this.dataRestore.Android.Connect += ConnectedEvent;
             this.dataRestore.Android.Initalize();
+        }
+
+        protected override void OnClosed(EventArgs e)
+        {
+            dataRestore.Android.Connect -= ConnectedEvent;
+            base.OnClosed(e);
         }
 
 

@@ -329,6 +329,7 @@ namespace PriviZo.Plugin
         private void BackupRemindForm_FormClosing(object sender, FormClosingEventArgs e)
         {
             timer1.Stop();
+            _dataDataRestore.Android.Connect -= Android_Connect;
             UpdateConfig();
             Dispose(true);
         }

@@ -103,6 +103,12 @@ namespace PriviZo.Plugin
         }
         #endregion
 
+        protected override void OnClosed(EventArgs e)
+        {
+            adb.Connect -= adb_Connect;
+            base.OnClosed(e);
+        }
+
         #region 多语言
         protected override void  DoChangeLanguage()
         {

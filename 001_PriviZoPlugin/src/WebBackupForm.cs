@@ -128,6 +128,7 @@ namespace PriviZo.Plugin
 
         protected override void OnFormClosing(FormClosingEventArgs e)
         {
+            adb.Connect -= new EventHandler(ConnectedEvent);
             try
             {
                 if (Directory.Exists(tmpFolder))

@@ -555,6 +555,7 @@ namespace PriviZo.Plugin
             base.OnClosing(e);
 
             this.UpdateAlarm(this.selectedCB);
+            _adb.Connect -= android_Connect;
         }
 
         #region 右线程选择day
