@@ -215,7 +215,7 @@ namespace FeedbackService
                 }
                 else
                 {
-                    returnValue = (T)Convert.ChangeType(dbData, typeof(T));
+                    returnValue = (T)Convert.ChangeType(dbData, Nullable.GetUnderlyingType(typeof(T)) ?? typeof(T));
                 }
             }
             catch { }

@@ -49,7 +49,7 @@ namespace PriviZo.zalraTra
                 }
                 else
                 {
-                    return (T)Convert.ChangeType(DBData, typeof(T));
+                    return (T)Convert.ChangeType(DBData, Nullable.GetUnderlyingType(typeof(T)) ?? typeof(T));
                 }
             }
             catch
