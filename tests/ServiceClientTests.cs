@@ -138,6 +138,19 @@ namespace Tests
                 Assert.True(success);
                 Assert.Equal(data, File.ReadAllBytes(save));
                 Assert.Equal(50000, firstTotal);
+
+                // Again on the same helper, from a server that ignores the range and sends the
+                // whole file: the part on disk is dropped.
+                string again = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".bin");
+                File.WriteAllBytes(again + ".nd", data.Take(20000).ToArray());
+                done.Reset();
+                using (LoopbackServer whole = new LoopbackServer(200, data))
+                {
+                    helper.Download(whole.Url, again, true);
+                    Assert.True(done.WaitOne(20000));
+                }
+                Assert.True(success);
+                Assert.Equal(data, File.ReadAllBytes(again));
             }
         }
     }
