@@ -102,6 +102,10 @@ namespace Tests
                 Assert.Equal(3, boxes);
                 Assert.Single(File.ReadAllLines(Contacts), line => line.Contains("Alan Turing"));
                 Assert.Single(File.ReadAllLines(Contacts), line => line.Contains("Ada Lovelace"));
+
+                // A backup that the site no longer has: the window says so and goes on.
+                boxes = Host.AnsweringMessageBoxes(() => Host.Call(form, "HandleUrl", services.Server.BaseUrl + "/List.aspx?action=restore&url=Download.aspx?file=gone.zip&infourl=Download.aspx?file=gone.xml"), DialogResult.OK);
+                Assert.Equal(2, boxes);
             }
         }
 
@@ -142,8 +146,10 @@ namespace Tests
             }
         }
 
-        [Fact]
-        public void Import_TakesAFolderOfExportedDataIntoThePhoneInTwoSteps()
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void Import_TakesAFolderOfExportedDataIntoThePhoneInTwoSteps(bool phoneGoesAndComesBackFirst)
         {
             using (Host host = new Host())
             {
@@ -151,7 +157,15 @@ namespace Tests
                 Directory.CreateDirectory(Path.Combine(folder, "Contact"));
                 File.WriteAllText(Path.Combine(Path.Combine(folder, "Contact"), "grace.vcf"), "BEGIN:VCARD\r\nVERSION:3.0\r\nFN:Grace Hopper\r\nN:Hopper;Grace;;;\r\nTEL;TYPE=CELL:+1 555 0100\r\nEND:VCARD\r\n");
                 Directory.CreateDirectory(Path.Combine(folder, "Notes"));
-                Host.WhenOpen<AndroidImportForm>(import => Host.Click(Host.Field<Control>(import, "btnNext")));
+                Host.WhenOpen<AndroidImportForm>(import =>
+                {
+                    if (phoneGoesAndComesBackFirst)
+                    {
+                        host.Phone.SetConnected(false);
+                        host.Phone.SetConnected(true);
+                    }
+                    Host.Click(Host.Field<Control>(import, "btnNext"));
+                });
                 DialogResult result = DialogResult.None;
                 Host.AnsweringMessageBoxes(DialogResult.OK, () => result = AndroidImportForm.ShowDialog(host.Form, folder));
 
