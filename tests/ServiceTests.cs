@@ -11,8 +11,8 @@ namespace Tests
     public class ConfigTests
     {
         private const string Sections = @"<configSections>
-    <section name='ApplicationConfig' type='PriviZo.Service.ConfigService.ApplicationConfig, 004_PriviZoService' />
-    <section name='AppDeviceConfig' type='PriviZo.Service.ConfigService.AppDeviceConfig, 004_PriviZoService' />
+    <section name='ApplicationConfig' type='PriviZo.Service.ConfigService.ApplicationConfig, PriviZo.Service' />
+    <section name='AppDeviceConfig' type='PriviZo.Service.ConfigService.AppDeviceConfig, PriviZo.Service' />
   </configSections>";
 
         private static Configuration Open(string body)
@@ -40,7 +40,7 @@ namespace Tests
   <AppDeviceConfig For='Android'>
     <Skin Name='Blue' Path='Skins\Blue'><ResourceMappings><Resource Key='Logo' Value='logo.png' /></ResourceMappings></Skin>
     <Plugins>
-      <Plugin Name='Alarm' Path='013_PriviZoPlugin.dll'>
+      <Plugin Name='Alarm' Path='PriviZo.Plugin.Alarm.dll'>
         <EntryPoints><EntryPoint Name='AlarmEntry' Icon='alarm.png' Container='Tools' Index='2' /></EntryPoints>
       </Plugin>
     </Plugins>
@@ -60,7 +60,7 @@ namespace Tests
             Assert.Equal("logo.png", dev.Skin.ResourceMappings[0].Value);
             PluginElement plugin = dev.Plugins["alarm"];
             Assert.Equal("Alarm", plugin.Name);
-            Assert.Equal("013_PriviZoPlugin.dll", plugin.Path);
+            Assert.Equal("PriviZo.Plugin.Alarm.dll", plugin.Path);
             EntryPoint entry = plugin.EntryPoints["AlarmEntry"];
             Assert.Equal("alarm.png", entry.Icon);
             Assert.Equal("Tools", entry.Container);
