@@ -171,10 +171,9 @@ namespace MobileSyncGuide
 					failNum = 0;
 					// The info entry has the form "label-total-succeeded-failed|" and is appended
 					// to, so several sync parts can share one string.
-					string str = string.Format(LanguageManager.GetInstance().GetString("Backup.Book", "电子书") + "-{0}-{1}-", 0, failNum);
-					string str2 = string.Empty;
-					str2 = string.Format("{0}|", this.failNum);
-					info += str + str2;
+					string counts = string.Format(LanguageManager.GetInstance().GetString("Backup.Book", "电子书") + "-{0}-{1}-", 0, failNum);
+					string failures = string.Format("{0}|", this.failNum);
+					info += counts + failures;
 					result = false;
 				}
 				else
@@ -195,13 +194,7 @@ namespace MobileSyncGuide
 								DataRow row = dataTable.Rows[i];
 								ReaderHistoryItem item = new ReaderHistoryItem();
 								string path = Common.GetValue<string>(row["path"], string.Empty);
-								string str3 = bookFolder;
-								string str4 = path;
-								char[] trimChars = new char[]
-								{
-									'\\'
-								};
-								string fileFullPath = Path.Combine(str3, str4.TrimStart(trimChars));
+								string fileFullPath = Path.Combine(bookFolder, path.TrimStart('\\'));
 								item.FileFullPath = fileFullPath;
 								item.Comment = Common.GetValue<string>(row["contentsnap"], string.Empty);
 								item.Offset = Common.GetValue<int>(row["pos"], 0);
@@ -232,10 +225,9 @@ namespace MobileSyncGuide
 								// Reported as succeeded: for example 10 files with 2 failures
 								// gives 8.
 								failNum = args.Total - this.failNum;
-								string str5 = string.Format(LanguageManager.GetInstance().GetString("Backup.Book", "电子书") + "-{0}-{1}-", args.Total, failNum);
-								string str6 = string.Empty;
-								str6 = string.Format("{0}|", this.failNum);
-								info += str5 + str6;
+								string counts = string.Format(LanguageManager.GetInstance().GetString("Backup.Book", "电子书") + "-{0}-{1}-", args.Total, failNum);
+								string failures = string.Format("{0}|", this.failNum);
+								info += counts + failures;
 								// History is written back only after the files are uploaded, so
 								// entries point to books that now exist.
 								PandaReader.AddHistory(history);

@@ -371,11 +371,10 @@ namespace PriviZo.zalraTra
                 // yyyy_MM_dd_HH_mm_ss pattern. This assumes the path contains a '.'.
                 if (System.IO.File.Exists(m_savepath))
                 {
-                    string str = m_savepath;
-                    string str2 = m_savepath.Substring(m_savepath.LastIndexOf("."), (m_savepath.Length - m_savepath.LastIndexOf(".")));
-                    str = m_savepath.Substring(0, m_savepath.LastIndexOf(".") + 1) +
-                                    DateTime.Now.ToString("yyyy_MM_dd_HH_mm_ss") + str2;
-                    System.IO.File.Move(this.m_savepath + suffix, str);
+                    string extension = m_savepath.Substring(m_savepath.LastIndexOf("."), (m_savepath.Length - m_savepath.LastIndexOf(".")));
+                    string stampedPath = m_savepath.Substring(0, m_savepath.LastIndexOf(".") + 1) +
+                                    DateTime.Now.ToString("yyyy_MM_dd_HH_mm_ss") + extension;
+                    System.IO.File.Move(this.m_savepath + suffix, stampedPath);
                 }
                 else
                 {

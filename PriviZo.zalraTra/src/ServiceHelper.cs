@@ -112,20 +112,20 @@ namespace PriviZo.zalraTra
                         foreach (string text in cookies.Split(new char[] { ';' }))
                         {
                             string name = string.Empty;
-                            string str3 = string.Empty;
-                            string str4 = text.Trim();
-                            int index = str4.IndexOf("LoginInfo");
+                            string value = string.Empty;
+                            string pair = text.Trim();
+                            int index = pair.IndexOf("LoginInfo");
                             if (index != -1)
                             {
                                 name = "LoginInfo";
                                 // This assumes "LoginInfo=" follows directly where the name is
                                 // found; a pair such as "LoginInfoX=1" makes the value start in
                                 // the wrong place.
-                                str3 = str4.Substring(index + "LoginInfo=".Length);
+                                value = pair.Substring(index + "LoginInfo=".Length);
                                 Cookie cookie = new Cookie();
                                 cookie.Name = name;
                                 cookie.Domain = domain;
-                                cookie.Value = str3;
+                                cookie.Value = value;
                                 cookie.Path = "/";
                                 container.Add(cookie);
                             }
