@@ -266,6 +266,8 @@ namespace PriviZo.Plugin
 
         private void ExportSubProgress(object sender, ProgressEventArgs args)
         {
+            // Progress may arrive from another thread; the whole handler then runs on the UI
+            // thread.
             if (this.InvokeRequired)
             {
                 this.Invoke(new ThreadInvoke(delegate { ExportSubProgress(sender, args); }));
@@ -295,23 +297,7 @@ namespace PriviZo.Plugin
                 // Total 12 gives 25.
                 pgbSub.Value = 100f * args.Step / (args.Total == 0 ? 1 : args.Total);
 
-                ThreadInvoke ti = null;
-                // Progress may arrive from another thread, so the label text is set on the UI
-                // thread.
-                if (this.InvokeRequired)
-                {
-                    if (ti == null)
-                    {
-                        ti = new ThreadInvoke(delegate {
-                            label1.Text = args.Text;
-                        });
-                    }
-                    this.Invoke(ti);
-                }
-                else
-                {
-                    label1.Text = args.Text;
-                }
+                label1.Text = args.Text;
 
                 if (mainProArgs != null)
                 {
