@@ -364,26 +364,19 @@ namespace PriviZo.zalraTra
 
         private void Rename()
         {
-            try
+            // An existing target is left untouched; the new file gets a timestamp before its
+            // extension instead, e.g. "a.mp3" becomes "a.2024_01_31_08_05_09.mp3" in the
+            // yyyy_MM_dd_HH_mm_ss pattern. This assumes the path contains a '.'.
+            if (System.IO.File.Exists(m_savepath))
             {
-                // An existing target is left untouched; the new file gets a timestamp before its
-                // extension instead, e.g. "a.mp3" becomes "a.2024_01_31_08_05_09.mp3" in the
-                // yyyy_MM_dd_HH_mm_ss pattern. This assumes the path contains a '.'.
-                if (System.IO.File.Exists(m_savepath))
-                {
-                    string extension = m_savepath.Substring(m_savepath.LastIndexOf("."), (m_savepath.Length - m_savepath.LastIndexOf(".")));
-                    string stampedPath = m_savepath.Substring(0, m_savepath.LastIndexOf(".") + 1) +
-                                    DateTime.Now.ToString("yyyy_MM_dd_HH_mm_ss") + extension;
-                    System.IO.File.Move(this.m_savepath + suffix, stampedPath);
-                }
-                else
-                {
-                    System.IO.File.Move(this.m_savepath + suffix, m_savepath);
-                }
+                string extension = m_savepath.Substring(m_savepath.LastIndexOf("."), (m_savepath.Length - m_savepath.LastIndexOf(".")));
+                string stampedPath = m_savepath.Substring(0, m_savepath.LastIndexOf(".") + 1) +
+                                DateTime.Now.ToString("yyyy_MM_dd_HH_mm_ss") + extension;
+                System.IO.File.Move(this.m_savepath + suffix, stampedPath);
             }
-            catch
+            else
             {
-                throw;
+                System.IO.File.Move(this.m_savepath + suffix, m_savepath);
             }
         }
         #endregion

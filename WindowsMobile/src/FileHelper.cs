@@ -763,11 +763,7 @@ namespace WindowsMobile
                         this.ci.UseSize += numberOfBytesRead;
                         this.CopyEvent(this, this.ci);
                     }
-                    try
-                    {
-                        numberOfBytesRead = sourceFileStream.Read(buffer, 0, buffer.Length);
-                    }
-                    catch (Exception) { numberOfBytesRead = 0; throw; }
+                    numberOfBytesRead = sourceFileStream.Read(buffer, 0, buffer.Length);
                 }
                 // The handle has to be closed before SetDeviceFileTime reopens the file for
                 // writing.
