@@ -102,6 +102,9 @@ namespace Tests
             Assert.Equal(new[] { "Inbox", "Sent Items" }, sms.SMSFolderList.Select(f => f.Name));
             Assert.Equal(2, inbox.SMSList.Count);
             Assert.Equal("Are we still on for Friday?", inbox.SMSList[0].MessageBody);
+            // Read again from the phone, a folder's messages are its own.
+            inbox.SMSList = null;
+            Assert.All(inbox.SMSList, m => { Assert.Same(inbox, m.FolderInfos); Assert.Equal(inbox.ID, m.FolderID); });
 
             Assert.True(SMS.SendMessage(new List<SMSContact> { new SMSContact { DisplayName = "Alan", MailAddress = "+44 20 7946 0004" } }, "On my way"));
             Assert.Contains(MobileDevice.Table("sms"), line => line.EndsWith("\tOn my way") && line.Split('\t')[1] == "2");
@@ -113,6 +116,19 @@ namespace Tests
             Assert.True(SMS.Delete(inbox.ID, inbox.SMSList[0].ID));
             Assert.Empty(SMS.FindSMSByFolderID(inbox.ID));
             Assert.Equal(3, SMS.FindSMSByFolderID(sent).Count);
+            sms.Clear();
+            sms.FindAllSMS();
+            Assert.Equal(2, sms.SMSFolderList.Count);
+        }
+
+        [Fact]
+        public void Sms_ALocalNumberWithACarrierPrefixAndAPageOfAWholeMessageMatch()
+        {
+            Assert.True(SMS.ContainsNumber("2520 13800138000", "+86 138 0013 8000"));
+            DateTime at = new DateTime(2026, 1, 2, 3, 4, 5);
+            SMSItem whole = new SMSItem { SenderMailAddress = "13800138000", DateTime = at, MessageBody = "See you at the station at nine" };
+            SMSItem page = new SMSItem { SenderMailAddress = "13800138000", DateTime = at, MessageBody = "[1/2]See you at the station" };
+            Assert.True(SMS.CheckConflict(new List<SMSItem> { whole }, page));
         }
 
         [Fact]
@@ -160,6 +176,10 @@ namespace Tests
             Assert.Equal(@"\Software\Example\Settings\", settings.FullPath);
             RegistryKey key = new RegistryKey(Registry.LOCAL_MACHINE, settings.FullPath);
             Assert.Equal(5, BitConverter.ToInt32(key.GetSubValue("volume").ValueData, 0));
+            // Reading the subkeys leaves the values already read alone.
+            SortedList<string, ValueItem> values = key.ValueCollection;
+            Assert.Empty(key.KeyCollection);
+            Assert.Equal(2, values.Count);
 
             RegistryBatch batch = new RegistryBatch();
             Assert.True(batch.AddKey(new KeyItem { Key = Registry.LOCAL_MACHINE, FullPath = @"\Software\Example\Colors\" }));

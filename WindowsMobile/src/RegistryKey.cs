@@ -123,15 +123,15 @@ namespace WindowsMobile
         /// <returns></returns>
         private bool EnumRegs(RegistryType ReadType)
         {
-            // Both lists are cleared whatever ReadType asks for.
-            if (this.KeyList != null)
+            // Only the lists that ReadType asks for are cleared; String reads both.
+            if (this.KeyList != null && ReadType != RegistryType.Value)
             {
                 if (this.KeyList.Count > 0)
                 {
                     this.KeyList.Clear();
                 }
             }
-            if (this.ValueList != null)
+            if (this.ValueList != null && ReadType != RegistryType.Key)
             {
                 if (this.ValueList.Count > 0)
                 {

@@ -79,9 +79,6 @@ namespace WindowsMobile
             if (SMSFolderList.Count > 0)
             {
                 SMSFolderList.Clear();
-                // Setting the list to null means later calls to GetFolder, GetFolderID or
-                // FindAllSMS throw. Clear only does this when the list had items.
-                smsFolderList = null;
             }
         }
         /// <summary>
@@ -198,7 +195,11 @@ namespace WindowsMobile
                     // Each record starts with an int before the message fields. It is read only to
                     // move past it.
                     int parantfolder = read.ReadInt32();
-                    lst.Add(GetSMSItem(read));
+                    SMSItem sms = GetSMSItem(read);
+                    // The messages are the requested folder's, not the one parsed last;
+                    // SMSFolderItem.SMSList gives them their folder.
+                    sms.FolderID = folderID;
+                    lst.Add(sms);
                 }
             }
             return lst;
@@ -514,6 +515,7 @@ namespace WindowsMobile
             }
 
             //去除代表运镶商的上网标识
+            phoneNumber = phoneNumber.TrimStart('+');
             string[] signs = new string[] { "12593", "17909", "79458", "11618", "197202", "12591", "17911", "17951", "17996", "11808", "10131", "10193", "12520", "106", "2520" };
 
             foreach (string sign in signs)
@@ -569,8 +571,8 @@ namespace WindowsMobile
             {
                 int MaxLength = 210;
                 string strSrcBody = sItem.MessageBody;
-                // The source has its "[n/m]" marker removed here. The CheckIsSplited(strSrcBody)
-                // test below therefore only sees a second marker, if one is there.
+                // The source has its "[n/m]" marker removed here, so the test below asks the
+                // original body whether it was split.
                 if (CheckIsSplited(strSrcBody))
                 {
                     //如果已经被分割替换为带[1/3][2/3][3/3]的短信内容后，需要去掉再进行整条短信比较,如果获取进行长度检测则必须考虑[1/3][2/3][3/3]的内容根据分页数进行长度检测
@@ -587,7 +589,7 @@ namespace WindowsMobile
                         string strDstBody = item.MessageBody;
 
                         //判断字符内容，以判断是否相等,如果是分割短信，目标短信未分割过
-                        if (!CheckIsSplited(strDstBody) && CheckIsSplited(strSrcBody))
+                        if (!CheckIsSplited(strDstBody) && CheckIsSplited(sItem.MessageBody))
                         {
                             //(短信内容比较时，只要包含源短信就算，如1234567890；1234567890+[1/3][2/3][3/3]1234567890123 是一样的
                             //从输出框输入的message，会分成111按照1234567890+[1/3][2/3][3/3]123456789012的格式发出去

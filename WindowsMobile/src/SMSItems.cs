@@ -104,6 +104,7 @@ namespace WindowsMobile
                 if (smsList == null)
                 {
                     smsList = SMS.FindSMSByFolderID(this.ID);
+                    smsList.ForEach(sms => sms.FolderInfos = this);
                 }
                 return smsList;
             }
