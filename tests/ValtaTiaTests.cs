@@ -3,6 +3,7 @@ using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
+using System.Windows.Forms;
 using valtaTia;
 using Xunit;
 
@@ -32,7 +33,7 @@ namespace Tests
             return port;
         }
 
-        public LoopbackServer(int status, byte[] body)
+        public LoopbackServer(int status, byte[] body, bool chunked = false)
         {
             int port = FreePort();
             Url = "http://127.0.0.1:" + port + "/files/data.bin";
@@ -43,7 +44,14 @@ namespace Tests
                 HttpListenerContext ctx = listener.GetContext();
                 UserAgent = ctx.Request.UserAgent;
                 ctx.Response.StatusCode = status;
-                ctx.Response.ContentLength64 = body.Length;
+                if (chunked)
+                {
+                    ctx.Response.SendChunked = true;
+                }
+                else
+                {
+                    ctx.Response.ContentLength64 = body.Length;
+                }
                 ctx.Response.OutputStream.Write(body, 0, body.Length);
                 ctx.Response.Close();
             });
@@ -91,6 +99,25 @@ namespace Tests
             // Progress on the late-bound target is counted in 3 KB units.
             Assert.Equal(20000 / 1024.0 / 3.0, Convert.ToDouble(target.ProgressMaxValue));
             Assert.Equal(7L, Convert.ToInt64(target.ProgressValue));
+            File.Delete(file);
+        }
+
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void DownLoadFile_WithAProgressBar_SavesTheFileWithOrWithoutItsLength(bool chunked)
+        {
+            byte[] body = Body(3000);
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".bin");
+            using (ProgressBar bar = new ProgressBar())
+            {
+                using (LoopbackServer server = new LoopbackServer(200, body, chunked))
+                {
+                    Assert.True(new Http().DownLoadFile(server.Url, file, bar, false));
+                }
+                Assert.Equal(chunked ? 0 : body.Length, bar.Value);
+            }
+            Assert.Equal(body, File.ReadAllBytes(file));
             File.Delete(file);
         }
 

@@ -236,10 +236,10 @@ namespace valtaTia
                 req.AllowAutoRedirect = true;
                 res = (HttpWebResponse)req.GetResponse();
                 ContentLength = res.ContentLength;
-                if (Prog != null)
+                if (Prog != null && ContentLength >= 0)
                 {
                     // The bar counts raw bytes, cast to int, unlike the 3 KB units used with
-                    // tallaRel.
+                    // tallaRel. A response without a length (-1) leaves the bar alone.
                     Prog.Maximum = (int)ContentLength;
                 }
 
@@ -260,7 +260,7 @@ namespace valtaTia
                             Application.DoEvents();
 
                             saveFileStream.Write(buffer, 0, c);
-                            if (Prog != null)
+                            if (Prog != null && ContentLength >= 0)
                             {
                                 Prog.Value = (int)Length;
                             }
