@@ -36,9 +36,11 @@ namespace Tests
             MobileDevice.Fresh();
             string tables = Path.Combine(MobileDevice.Folder, "tables");
             File.Delete(Path.Combine(tables, "state.txt"));
-            // A task without dates, a contact with two addresses, a current theme and wallpaper.
+            // A task without dates, a contact with two addresses, one with an office and no
+            // department and an other address, a current theme and wallpaper.
             new WindowsMobile.Task { Subject = "Someday", Body = "" }.Save();
             Assert.True(WindowsMobile.Contact.Add(new WindowsMobile.ContactItem { FileAs = "Dijkstra, Edsger", FirstName = "Edsger", LastName = "Dijkstra", Email1Address = "edsger@example.org", Email2Address = "ewd@example.com" }));
+            Assert.True(WindowsMobile.Contact.Add(new WindowsMobile.ContactItem { FileAs = "Liskov, Barbara", FirstName = "Barbara", LastName = "Liskov", CompanyName = "MIT", OfficeLocation = "NE43", OtherAddressStreet = "32 Vassar St", OtherAddressCity = "Cambridge" }));
             Assert.True(WindowsMobile.Theme.SetTheme(@"\Windows\Default.tsk"));
             string picture = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".png");
             File.WriteAllBytes(picture, new byte[] { 137, 80, 78, 71, 1, 2, 3 });
@@ -59,7 +61,8 @@ namespace Tests
                 }
 
                 Host.Click(Host.Field<Control>(guide, "btnExport"));
-                Assert.Equal(4, Directory.GetFiles(Path.Combine(folder, "Contact"), "*.vcf").Length);
+                Assert.Equal(5, Directory.GetFiles(Path.Combine(folder, "Contact"), "*.vcf").Length);
+                Assert.True(new ContactSync(WindowsMobile.Device.Instance, Path.Combine(folder, "again")).Export());
                 foreach (string file in new[] { "sms.dat", "calendar.dat", "note.dat", "theme.dat", "wallpaper.dat" })
                 {
                     Assert.True(File.Exists(Path.Combine(folder, file)), file);

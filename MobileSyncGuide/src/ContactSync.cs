@@ -94,11 +94,11 @@ namespace MobileSyncGuide
                     {
                         card.Organization = c.CompanyName;
                     }
-                    if (!string.IsNullOrEmpty(c.DepartMent))
+                    if (!string.IsNullOrEmpty(c.DepartMent) || !string.IsNullOrEmpty(c.OfficeLocation))
                     {
                         // The parts are always joined with ';' so import can split them back by
                         // position. With no company the result starts with ';', e.g. ";Sales",
-                        // which keeps the department as the second field.
+                        // and an office without a department leaves it empty, "Acme;;B2".
                         card.Organization = card.Organization + ";" + c.DepartMent;
                     }
                     if (!string.IsNullOrEmpty(c.OfficeLocation))
@@ -245,7 +245,8 @@ namespace MobileSyncGuide
                     if (c.Picture != null && c.Picture.Length>12)
                     {
                         //1.头像
-                        using (MemoryStream stream = new MemoryStream(c.Picture))
+                        // The stream stays open: the image reads from it until the card is written.
+                        MemoryStream stream = new MemoryStream(c.Picture);
                         {
                             try
                             {
@@ -296,6 +297,7 @@ namespace MobileSyncGuide
                     Application.DoEvents();
                     #endregion
                 }
+                return true;
             }
             return false;
         }
@@ -608,9 +610,10 @@ namespace MobileSyncGuide
             DeliveryAddress address = null;
             foreach (DeliveryAddress ads in addresses)
             {
-                // An address matches if it shares any flag with the requested type. One also
-                // flagged DEFAULT is returned at once; otherwise the last match wins.
-                if ((ads.AddressType & type) != 0)
+                // An address matches if it shares any flag with the requested type, or has none
+                // when none is asked for (the other address). One also flagged DEFAULT is
+                // returned at once; otherwise the last match wins.
+                if ((ads.AddressType & type) != 0 || ads.AddressType == type)
                 {
                     if ((ads.AddressType & DeliveryAddressType_enum.DEFAULT) != 0)
                     {

@@ -262,7 +262,7 @@ namespace MobileSyncGuide
 			{
 				notes = "";
 			}
-
+			wb.Dispose();
 
 			return notes;
 		}
