@@ -152,6 +152,11 @@ namespace Tests
                 }
                 Assert.Equal("-12.53", box.Text);
                 Assert.Equal(-12.53, box.ndTextBind);
+                // The box counts as focused while its inner text box has the focus.
+                host.Show();
+                box.m_TextBox.Focus();
+                Application.DoEvents();
+                Assert.True(box.Focused);
             }
         }
 

@@ -281,13 +281,13 @@ namespace PriviZo.UILibPlus
 
 		public override bool Focused
 		{
-			get;
+			get { return m_TextBox.Focused; }
 		}
 
 
 		public IntPtr TextBoxHandle
 		{
-			get;
+			get { return m_TextBox.Handle; }
 		}
 
 		public string[] Lines
