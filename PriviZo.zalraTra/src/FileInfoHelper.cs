@@ -211,9 +211,9 @@ namespace PriviZo.zalraTra
                 g.Save();
 
                 MemoryStream ms = new MemoryStream();
-                img.Save(ms, ImageFormat.Bmp);
-                // Round-trips through a BMP stream into a new Bitmap to make the HICON. The handle
-                // from GetHicon is released once the icon has been copied.
+                img.Save(ms, ImageFormat.Png);
+                // Round-trips through a PNG stream, which keeps the alpha, into a new Bitmap to make
+                // the HICON. The handle from GetHicon is released once the icon has been copied.
                 using (Bitmap bmp = new Bitmap(ms))
                 {
                     IntPtr hIcon = bmp.GetHicon();
