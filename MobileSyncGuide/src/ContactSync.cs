@@ -247,17 +247,15 @@ namespace MobileSyncGuide
                         //1.头像
                         // The stream stays open: the image reads from it until the card is written.
                         MemoryStream stream = new MemoryStream(c.Picture);
+                        try
                         {
-                            try
-                            {
-                                card.Photo = System.Drawing.Image.FromStream(stream);
-                            }
-                            catch (ArgumentException)
-                            {
-                                // Picture bytes that GDI+ cannot decode are dropped, and the card
-                                // is written without a photo.
-                                c.Picture = null;
-                            }
+                            card.Photo = System.Drawing.Image.FromStream(stream);
+                        }
+                        catch (ArgumentException)
+                        {
+                            // Picture bytes that GDI+ cannot decode are dropped, and the card
+                            // is written without a photo.
+                            c.Picture = null;
                         }
                     }
                     // Characters that Windows forbids in file names are replaced with '_', so
